@@ -1,0 +1,16 @@
+namespace quartzappwindows
+{
+    public class SetlistViewModel : ViewModelBase
+    {
+        public SetlistViewModel()
+        {
+            SetupCommands();
+        }
+
+        private void SetupCommands()
+        {
+
+        }
+
+    }
+}
