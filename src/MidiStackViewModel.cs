@@ -126,6 +126,7 @@ namespace quartzappwindows
         {
                 MidiMessageLibrary.Add(new MidiMessage
                 {
+                    Id = MidiMessageLibrary.Count,
                     Manufacturer = "EMPTY",
                     Device = "EMPTY",
                     Action = "EMPTY",

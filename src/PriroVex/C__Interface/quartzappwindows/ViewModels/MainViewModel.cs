@@ -2790,7 +2790,7 @@ namespace quartzappwindows {
             if(FileHandler.libraryManufacturerGETFILE && FileHandler.libraryDeviceGETFILE && FileHandler.libraryActionGETFILE && FileHandler.libraryTypeGETFILE && FileHandler.libraryMessageGETFILE && FileHandler.libraryValueGETFILE) {
                 for(int i = 0; i < FileHandler.LibraryManufacturers.Count; i++) {
                     this.MidiStackViewModel.MidiMessageLibrary.Add(new MidiMessage {
-                        Id = i,
+                        Id = this.MidiStackViewModel.MidiMessageLibrary.Count,
                         Manufacturer = FileHandler.LibraryManufacturers[i],
                         Device = FileHandler.LibraryDevices[i],
                         Action = FileHandler.LibraryActions[i],
