@@ -81,6 +81,7 @@ namespace quartzappwindows.Tests
             stack.MidiStackMessageList[1].Channel = 4;
             stack.MidiStackMessageList[1].Message = 42;
             stack.MidiStackMessageList[1].Name = "Patch";
+            main.MidiStackViewModel.MidiStackList[3].Name = "Intro]";
             main.MenuViewModel.GlobalMenu.MidiChannelIn = 9;
 
             string[] file = Lines(FileHandler.BuildStringToSave(main.SongViewModel, main.MidiStackViewModel, main, main.MenuViewModel));
@@ -92,6 +93,7 @@ namespace quartzappwindows.Tests
             Assert.Equal(1, FileHandler.TurnByteIntoBit(int.Parse(FileHandler.GetDataFromFile(FileHandler.presetOptionsSECTIONNAME, file)[4]), 6));
             Assert.Equal("13", FileHandler.GetDataFromFile(FileHandler.numPulsesTwoSECTIONNAME, file)[4]);
             Assert.Equal("Verse", FileHandler.GetDataFromFile(FileHandler.midiStackNameSECTIONNAME, file)[2]);
+            Assert.Equal("Intro]", FileHandler.GetDataFromFile(FileHandler.midiStackNameSECTIONNAME, file)[3]);
             Assert.Equal("Patch", FileHandler.GetDataFromFile(FileHandler.midiStackMessageNameSECTIONNAME, file)[21]);
             Assert.Equal("195", FileHandler.GetDataFromFile(FileHandler.midiStackMessageChannelSECTIONNAME, file)[21]);
             Assert.Equal("042", FileHandler.GetDataFromFile(FileHandler.midiStackMessageMessageSECTIONNAME, file)[21]);

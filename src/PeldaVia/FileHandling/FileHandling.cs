@@ -1430,6 +1430,11 @@ namespace quartzappwindows
                     switch (IsLegacy)
                     {
                         case MessageBoxResult.OK:
+                            if (AllData.Length == 0 || AllData[0].Length < 4736)
+                            {
+                                MessageBox.Show("The session could not be loaded");
+                                break;
+                            }
                             string testName = AllData[0].Substring(0, 3840);
                             nameGETFILE = true;
                             SongNames = GetDataFromLine(testName, properName.Length, true);
@@ -3224,7 +3229,7 @@ namespace quartzappwindows
             {
                 if (line.Contains(']'))
                 {
-                    int holdLocation = line.LastIndexOf(']');
+                    int holdLocation = line.IndexOf(']');
                     string sectionStringPossible = line.Substring(0, holdLocation);
                     if (sectionToFind == sectionStringPossible)
                     {

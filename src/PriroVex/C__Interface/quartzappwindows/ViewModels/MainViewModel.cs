@@ -286,7 +286,7 @@ namespace quartzappwindows {
 
             if(dataIncoming) {
                 string messageType = indata.Split(']')[0];
-                string messageData = indata.Split(']')[1];
+                string messageData = indata.Substring(messageType.Length + 1);
                 List<string> receiveData;
                 List<int> receiveDataNumbers;
 
