@@ -1124,7 +1124,11 @@ namespace quartzappwindows {
                     Console.WriteLine("SENT: " + sending[i]);
                 }
                 sp.Write(";");
-
+            }
+            catch {
+                MessageBox.Show("Please connect to the pedal first");
+            }
+            finally {
                 #region Reset Send
                 FileHandler.nameTOSEND = false;
                 FileHandler.tempoTOSEND = false;
@@ -1195,9 +1199,6 @@ namespace quartzappwindows {
                 FileHandler.expStackTOSEND = false;
                 #endregion
             }
-            catch {
-                MessageBox.Show("Please connect to the pedal first");
-            }
         }
         #endregion
         #region Connecting
@@ -1213,9 +1214,11 @@ namespace quartzappwindows {
                 MessageBox.Show("Plug your pedal in after starting the app");
                 return;
             }
-            port = portsNow[availablePorts.Length];
+            port = portsNow.Except(availablePorts).First();
             Connect(port);
-            MessageBox.Show("Pedal Successfully Connected");
+            if(sp.IsOpen) {
+                MessageBox.Show("Pedal Successfully Connected");
+            }
         }
         public void Connect(String port) {
             try {
@@ -1229,6 +1232,7 @@ namespace quartzappwindows {
                 sp.DataBits = 8;
                 sp.Handshake = Handshake.None;
                 sp.RtsEnable = true;
+                sp.DataReceived -= new SerialDataReceivedEventHandler(DataReceivedHandler);
                 sp.DataReceived += new SerialDataReceivedEventHandler(DataReceivedHandler);
                 sp.Open();
                 sp.Write("]0;");
@@ -1357,7 +1361,7 @@ namespace quartzappwindows {
 
                             string[] ports2 = MainViewModel.GetAvailablePorts();
                             string tempPort = port;
-                            for(int i = 0; i < ports.Length; i++) {
+                            for(int i = 0; i < ports.Length && i < ports2.Length; i++) {
                                 if(ports[i] != ports2[i] && IsSafePortName(ports2[i])) {
                                     tempPort = ports2[i];
                                 }
@@ -1522,6 +1526,9 @@ namespace quartzappwindows {
             try {
                 switch(MessageBox.Show("Will load all checked pages from the pedal\nData in the app will be overwritten", "About to receive", MessageBoxButton.OKCancel)) {
                     case MessageBoxResult.OK:
+                        if(!TransferSongsPage && !TransferSetlistPage && !TransferMidiPage && !TransferFootswitchFunctionPage && !TransferGlobalPage) {
+                            break;
+                        }
                         MainViewModel.sp.Write("]12;");
                         loadMultiple = true;
                         if(TransferSongsPage) {
