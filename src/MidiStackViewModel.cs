@@ -139,7 +139,7 @@ namespace quartzappwindows
         //Sets the horizontal stack values to 0 and name "Empty"
         private void ResetSingleStackMessage()
         {
-            if (SelectedMidiStack == null)
+            if (SelectedMidiStack == null || SelectedMidiStackMessage < 0)
             {
                 return;
             }

@@ -51,6 +51,8 @@ namespace quartzappwindows.Tests
             MidiStackViewModel stacks = main.MidiStackViewModel;
             FillStack(stacks.MidiStackList[3]);
             stacks.SelectedMidiStack = stacks.MidiStackList[3];
+            stacks.SelectedMidiStackMessage = -1;
+            stacks.ResetSingleStackMessageCommand.Execute(null);
             stacks.SelectedMidiStackMessage = 2;
 
             stacks.ResetSingleStackMessageCommand.Execute(null);
