@@ -31,6 +31,11 @@ namespace quartzappwindows.Tests
             SongViewModel songs = main.SongViewModel;
             Song chosen = songs.SongList[8];
             (chosen.FootTAPFunction, chosen.FootHOLDFunction, chosen.FootTAPPreset, chosen.FootHOLDStack) = (10, 9, 44, 55);
+
+            songs.SelectedSong = null;
+            songs.CopyOnboardFootCommand.Execute(null);
+            Assert.Equal(1, songs.SongList[0].FootTAPFunction);
+
             songs.SelectedSong = chosen;
 
             songs.CopyOnboardFootCommand.Execute(null);

@@ -288,6 +288,10 @@ namespace quartzappwindows
 
         private void CopyOnboardFoot()
         {
+            if (SelectedSong == null)
+            {
+                return;
+            }
             for (int i = 0; i < SongList.Count; i++)
             {
                 SongList[i].FootTAPFunction = SongList[SelectedSong.Id - 1].FootTAPFunction;
