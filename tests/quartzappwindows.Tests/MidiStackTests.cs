@@ -36,6 +36,8 @@ namespace quartzappwindows.Tests
             MidiStackViewModel stacks = main.MidiStackViewModel;
             FillStack(stacks.MidiStackList[3]);
             FillStack(stacks.MidiStackList[4]);
+            stacks.SelectedMidiStack = null;
+            main.ResetStackCommand.Execute(null);
             stacks.SelectedMidiStack = stacks.MidiStackList[3];
 
             main.ResetStackCommand.Execute(null);

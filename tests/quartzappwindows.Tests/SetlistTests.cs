@@ -14,6 +14,10 @@ namespace quartzappwindows.Tests
         public void AddingToTheFullSetlistStartsANewOneThenAppends()
         {
             MainViewModel main = new MainViewModel();
+            main.SongViewModel.SelectedSong = null;
+            main.AddToSetlistCommand.Execute(null);
+            Assert.Equal(Enumerable.Range(1, 128), Ids(main));
+
             main.SongViewModel.SelectedSong = main.SongViewModel.SongList[4];
             main.AddToSetlistCommand.Execute(null);
             Assert.Equal(new[] { 5 }, Ids(main));
@@ -31,6 +35,9 @@ namespace quartzappwindows.Tests
             main.SubtractFromSetlistCommand.Execute(null);
             Assert.Equal(127, main.Setlist.Count);
             Assert.Equal(5, main.Setlist[3].Id);
+            main.SelectedSetlistIndex = -1;
+            main.SubtractFromSetlistCommand.Execute(null);
+            Assert.Equal(127, main.Setlist.Count);
 
             main.ResetSetlistCommand.Execute(null);
             main.SongViewModel.SelectedSong = main.SongViewModel.SongList[9];
@@ -56,6 +63,9 @@ namespace quartzappwindows.Tests
             main.SelectedSetlistIndex = 0;
             main.MoveUpSetlistCommand.Execute(null);
             main.SelectedSetlistIndex = 127;
+            main.MoveDownSetlistCommand.Execute(null);
+            main.SelectedSetlistIndex = -1;
+            main.MoveUpSetlistCommand.Execute(null);
             main.MoveDownSetlistCommand.Execute(null);
             Assert.Equal(Enumerable.Range(1, 128), Ids(main));
         }

@@ -1816,6 +1816,9 @@ namespace quartzappwindows {
             }
         }
         private void ResetStack() {
+            if(this.MidiStackViewModel.SelectedMidiStack == null) {
+                return;
+            }
             for(int j = 0; j < 10; j++) {
                 this.MidiStackViewModel.SelectedMidiStack.MidiStackMessageList[j].Type = 0;
                 this.MidiStackViewModel.SelectedMidiStack.MidiStackMessageList[j].Channel = 0;
@@ -1917,7 +1920,7 @@ namespace quartzappwindows {
             }
         }
         private void MoveDownSetlist() {
-            if(SelectedSetlistIndex != Setlist.Count - 1) {
+            if(SelectedSetlistIndex >= 0 && SelectedSetlistIndex != Setlist.Count - 1) {
                 int tempSelectedSetlistIndex = SelectedSetlistIndex + 1;
                 Song tempItem = Setlist[tempSelectedSetlistIndex];
                 Song selItem = Setlist[SelectedSetlistIndex];
@@ -1928,7 +1931,7 @@ namespace quartzappwindows {
             }
         }
         private void MoveUpSetlist() {
-            if(SelectedSetlistIndex != 0) {
+            if(SelectedSetlistIndex > 0) {
                 int tempSelectedSetlistIndex = SelectedSetlistIndex - 1;
                 Song tempItem = Setlist[tempSelectedSetlistIndex];
                 Song selItem = Setlist[SelectedSetlistIndex];
@@ -1939,6 +1942,9 @@ namespace quartzappwindows {
             }
         }
         private void SubtractFromSetlist() {
+            if(SelectedSetlistIndex < 0) {
+                return;
+            }
             Setlist.RemoveAt(SelectedSetlistIndex);
             if(Setlist.Count == 0) {
                 ResetSetlist();
@@ -1951,6 +1957,9 @@ namespace quartzappwindows {
             }
         }
         private void AddToSetlist() {
+            if(this.SongViewModel.SelectedSong == null) {
+                return;
+            }
             if(Setlist.Count == 128) {
                 Setlist.Clear();
             }
