@@ -90,6 +90,7 @@ namespace quartzappwindows.Tests
             MidiMessage entry = stacks.MidiMessageLibrary[1];
             (entry.Manufacturer, entry.Device, entry.Action, entry.Type, entry.Message, entry.Value) = ("Line6", "Helix", "Snap", 2, 64, 127);
             stacks.MidiStackList[6].Name = "Chorus";
+            stacks.MidiStackList[7].Name = "Second chorus with the long delay";
             stacks.MidiStackList[6].MidiStackMessageList[9].Name = "Delay on";
 
             string[] library = FileHandler.BuildLibraryToSave(main.SongViewModel, stacks, main, main.MenuViewModel).Split(Environment.NewLine);
@@ -104,6 +105,7 @@ namespace quartzappwindows.Tests
             Assert.Equal("000127", FileHandler.GetFullLineFromData(FileHandler.libraryValueSECTIONNAME, library));
             Assert.Equal(128 * 30, FileHandler.GetFullLineFromData(FileHandler.midiStackNameSECTIONNAME, names).Length);
             Assert.Equal("Chorus", FileHandler.GetDataFromFile(FileHandler.midiStackNameSECTIONNAME, names)[6]);
+            Assert.Equal("Second chorus with the long de", FileHandler.GetDataFromFile(FileHandler.midiStackNameSECTIONNAME, names)[7]);
             Assert.Equal("Delay on", FileHandler.GetDataFromFile(FileHandler.midiStackMessageNameSECTIONNAME, names)[69]);
         }
 

@@ -3414,6 +3414,10 @@ namespace quartzappwindows
                 nameToChange = "";
             }
             nameToChange = nameToChange.Replace(Environment.NewLine, newLineCharForName.ToString());
+            if (nameToChange.Length > defaultName.Length)
+            {
+                nameToChange = nameToChange.Substring(0, defaultName.Length);
+            }
             defaultName = defaultName.Substring(nameToChange.Length);
             defaultName = nameToChange + defaultName;
             return defaultName;
