@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 namespace quartzappwindows
 {
     /// <summary>
-    /// Interaction logic for midistackview.xaml
+    /// Interaction logic for MidiStackView.xaml
     /// </summary>
     public partial class MidiStackView : UserControl
     {

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 namespace quartzappwindows
 {
     /// <summary>
-    /// Interaction logic for menuview.xaml
+    /// Interaction logic for MenuView.xaml
     /// </summary>
     public partial class MenuView : UserControl
     {
