@@ -1464,7 +1464,7 @@ namespace quartzappwindows
             return operationSuccessful;
         }
 
-        public static List<string> GetDataFromFile(string sectionToFind, string[] file_lines)
+        public static List<string> GetDataFromFile(string sectionToFind, string[] fileLines)
         {
 
 
@@ -1819,7 +1819,7 @@ namespace quartzappwindows
                 sizeOfStructureChunks = properByteLength;
             }
 
-            string word = GetFullLineFromData(sectionToFind, file_lines);
+            string word = GetFullLineFromData(sectionToFind, fileLines);
             return GetDataFromLine(word, sizeOfStructureChunks, isString);
         }
 
@@ -1893,33 +1893,33 @@ namespace quartzappwindows
             return sectionStatusLine.ToString();
         }
 
-        public static string BuildMenuToSave(MenuViewModel me)
+        public static string BuildMenuToSave(MenuViewModel menuViewModel)
         {
             StringBuilder global = new StringBuilder();
-            int test = TurnBitsIntoByte(me.GlobalMenu.SendMidiClock, me.GlobalMenu.ReceiveMidiClock, me.GlobalMenu.SendProgramChanges,
-                me.GlobalMenu.MidiThru, 0, 0, 0, 0);
+            int test = TurnBitsIntoByte(menuViewModel.GlobalMenu.SendMidiClock, menuViewModel.GlobalMenu.ReceiveMidiClock, menuViewModel.GlobalMenu.SendProgramChanges,
+                menuViewModel.GlobalMenu.MidiThru, 0, 0, 0, 0);
             global.Append(GetNumberReadyForSave(test, 3));
-            test = TurnBitsIntoByte(me.GlobalMenu.DisplayInMillis, me.GlobalMenu.RecallOnce, me.GlobalMenu.RecallSetlist,
-                me.GlobalMenu.DiamondMod, me.GlobalMenu.GlobalTempo, me.GlobalMenu.StopMidiClockThru, me.GlobalMenu.DisplayNameOnly,
-                me.GlobalMenu.MetroEnabled);
+            test = TurnBitsIntoByte(menuViewModel.GlobalMenu.DisplayInMillis, menuViewModel.GlobalMenu.RecallOnce, menuViewModel.GlobalMenu.RecallSetlist,
+                menuViewModel.GlobalMenu.DiamondMod, menuViewModel.GlobalMenu.GlobalTempo, menuViewModel.GlobalMenu.StopMidiClockThru, menuViewModel.GlobalMenu.DisplayNameOnly,
+                menuViewModel.GlobalMenu.MetroEnabled);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.MidiChannelIn, 2));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.MidiChannelOut, 2));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.MidiThreshold, 2));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.OneClickLength, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.TwoClickLength, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.ThreeClickLength, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.FourClickLength, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.OnePolarity, 1));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.TwoPolarity, 1));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.ThreePolarity, 1));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.FourPolarity, 1));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.RepeatingMidiStackReference, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.RepeatingMidiClickAmount, 2));
-            int test1 = me.GlobalMenu.OffsetBpmOne;
-            int test2 = me.GlobalMenu.OffsetBpmTwo;
-            int test3 = me.GlobalMenu.OffsetBpmThree;
-            int test4 = me.GlobalMenu.OffsetBpmFour;
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.MidiChannelIn, 2));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.MidiChannelOut, 2));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.MidiThreshold, 2));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.OneClickLength, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.TwoClickLength, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.ThreeClickLength, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.FourClickLength, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.OnePolarity, 1));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.TwoPolarity, 1));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.ThreePolarity, 1));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.FourPolarity, 1));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.RepeatingMidiStackReference, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.RepeatingMidiClickAmount, 2));
+            int test1 = menuViewModel.GlobalMenu.OffsetBpmOne;
+            int test2 = menuViewModel.GlobalMenu.OffsetBpmTwo;
+            int test3 = menuViewModel.GlobalMenu.OffsetBpmThree;
+            int test4 = menuViewModel.GlobalMenu.OffsetBpmFour;
             if (test1 < 0)
             {
                 test1 = ((test1 * -1) + 50);
@@ -1940,106 +1940,106 @@ namespace quartzappwindows
             global.Append(GetNumberReadyForSave(test2, 2));
             global.Append(GetNumberReadyForSave(test3, 2));
             global.Append(GetNumberReadyForSave(test4, 2));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.MidiPulseAmount, 2));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.AudioThreshold, 2));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.LedClickAmount, 2));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.ChannelConvert1Enabled, 1));
-            test = GetChannelReadyToSave(me.GlobalMenu.ChannelConvert1ChannelFrom, me.GlobalMenu.ChannelConvert1Type);
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.MidiPulseAmount, 2));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.AudioThreshold, 2));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.LedClickAmount, 2));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.ChannelConvert1Enabled, 1));
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.ChannelConvert1ChannelFrom, menuViewModel.GlobalMenu.ChannelConvert1Type);
             global.Append(GetNumberReadyForSave(test, 3));
-            test = GetChannelReadyToSave(me.GlobalMenu.ChannelConvert1ChannelTo, me.GlobalMenu.ChannelConvert1Type);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.ChannelConvert1ChannelTo, menuViewModel.GlobalMenu.ChannelConvert1Type);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.ChannelConvert2Enabled, 1));
-            test = GetChannelReadyToSave(me.GlobalMenu.ChannelConvert2ChannelFrom, me.GlobalMenu.ChannelConvert2Type);
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.ChannelConvert2Enabled, 1));
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.ChannelConvert2ChannelFrom, menuViewModel.GlobalMenu.ChannelConvert2Type);
             global.Append(GetNumberReadyForSave(test, 3));
-            test = GetChannelReadyToSave(me.GlobalMenu.ChannelConvert2ChannelTo, me.GlobalMenu.ChannelConvert2Type);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.ChannelConvert2ChannelTo, menuViewModel.GlobalMenu.ChannelConvert2Type);
             global.Append(GetNumberReadyForSave(test, 3));
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingTapChannel, me.GlobalMenu.IncomingTapType);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingTapChannel, menuViewModel.GlobalMenu.IncomingTapType);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingTapMessage, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingTapValue, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingTapMessage, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingTapValue, 3));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingSetTempoChannel, me.GlobalMenu.IncomingSetTempoType);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingSetTempoChannel, menuViewModel.GlobalMenu.IncomingSetTempoType);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingSetTempoMessage, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingSetTempoValue, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingSetTempoMessage, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingSetTempoValue, 3));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingNextPresetChannel, me.GlobalMenu.IncomingNextPresetType);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingNextPresetChannel, menuViewModel.GlobalMenu.IncomingNextPresetType);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingNextPresetMessage, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingNextPresetValue, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingNextPresetMessage, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingNextPresetValue, 3));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingPrevPresetChannel, me.GlobalMenu.IncomingPrevPresetType);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingPrevPresetChannel, menuViewModel.GlobalMenu.IncomingPrevPresetType);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingPrevPresetMessage, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingPrevPresetValue, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingPrevPresetMessage, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingPrevPresetValue, 3));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingSetPresetChannel, me.GlobalMenu.IncomingSetPresetType);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingSetPresetChannel, menuViewModel.GlobalMenu.IncomingSetPresetType);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingSetPresetMessage, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingSetPresetValue, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingSetPresetMessage, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingSetPresetValue, 3));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingGlobalTempoChannel, me.GlobalMenu.IncomingGlobalTempoType);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingGlobalTempoChannel, menuViewModel.GlobalMenu.IncomingGlobalTempoType);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingGlobalTempoMessage, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingGlobalTempoValue, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingGlobalTempoMessage, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingGlobalTempoValue, 3));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingDivision1Channel, me.GlobalMenu.IncomingDivision1Type);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivision1Channel, menuViewModel.GlobalMenu.IncomingDivision1Type);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingDivision1Message, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingDivision1Value, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision1Message, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision1Value, 3));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingDivision2Channel, me.GlobalMenu.IncomingDivision2Type);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivision2Channel, menuViewModel.GlobalMenu.IncomingDivision2Type);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingDivision2Message, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingDivision2Value, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision2Message, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision2Value, 3));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingDivision3Channel, me.GlobalMenu.IncomingDivision3Type);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivision3Channel, menuViewModel.GlobalMenu.IncomingDivision3Type);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingDivision3Message, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingDivision3Value, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision3Message, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision3Value, 3));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingDivision4Channel, me.GlobalMenu.IncomingDivision4Type);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivision4Channel, menuViewModel.GlobalMenu.IncomingDivision4Type);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingDivision4Message, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingDivision4Value, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision4Message, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision4Value, 3));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingDivisionMidiChannel, me.GlobalMenu.IncomingDivisionMidiType);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivisionMidiChannel, menuViewModel.GlobalMenu.IncomingDivisionMidiType);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingDivisionMidiMessage, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingDivisionMidiValue, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivisionMidiMessage, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivisionMidiValue, 3));
 
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.TftRotation, 1));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.PcMonitorChannel, 2));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.RepeatingDiv, 2));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.TftRotation, 1));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.PcMonitorChannel, 2));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.RepeatingDiv, 2));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingSendStackChannel, me.GlobalMenu.IncomingSendStackType);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingSendStackChannel, menuViewModel.GlobalMenu.IncomingSendStackType);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingSendStackMessage, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingSendStackValue, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingSendStackMessage, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingSendStackValue, 3));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingRepeatStackChannel, me.GlobalMenu.IncomingRepeatStackType);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingRepeatStackChannel, menuViewModel.GlobalMenu.IncomingRepeatStackType);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingRepeatStackMessage, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingRepeatStackValue, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingRepeatStackMessage, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingRepeatStackValue, 3));
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingMidiClockChannel, me.GlobalMenu.IncomingMidiClockType);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingMidiClockChannel, menuViewModel.GlobalMenu.IncomingMidiClockType);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingMidiClockMessage, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingMidiClockValue, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingMidiClockMessage, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingMidiClockValue, 3));
 
-            if (me.GlobalMenu.StackDelay == 60)
+            if (menuViewModel.GlobalMenu.StackDelay == 60)
             {
                 global.Append(GetNumberReadyForSave(0, 4));
             }
             else
             {
-                global.Append(GetNumberReadyForSave(me.GlobalMenu.StackDelay, 4));
+                global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.StackDelay, 4));
             }
 
-            test = GetChannelReadyToSave(me.GlobalMenu.IncomingResetTimersChannel, me.GlobalMenu.IncomingResetTimersType);
+            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingResetTimersChannel, menuViewModel.GlobalMenu.IncomingResetTimersType);
             global.Append(GetNumberReadyForSave(test, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingResetTimersMessage, 3));
-            global.Append(GetNumberReadyForSave(me.GlobalMenu.IncomingResetTimersValue, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingResetTimersMessage, 3));
+            global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingResetTimersValue, 3));
 
 
             return global.ToString();
@@ -2047,7 +2047,7 @@ namespace quartzappwindows
 
 
 
-        public static string BuildStringToSave(SongViewModel sss, MidiStackViewModel ttt, MainViewModel mmm, MenuViewModel me)
+        public static string BuildStringToSave(SongViewModel songViewModel, MidiStackViewModel midiStackViewModel, MainViewModel mainViewModel, MenuViewModel menuViewModel)
         {
 
             StringBuilder builderName = new StringBuilder();
@@ -2114,7 +2114,7 @@ namespace quartzappwindows
             StringBuilder builderJack3RingTapStack = new StringBuilder();
             StringBuilder builderJack3RingHoldStack = new StringBuilder();
             StringBuilder builderGlobal = new StringBuilder();
-            builderGlobal.Append(BuildMenuToSave(me));
+            builderGlobal.Append(BuildMenuToSave(menuViewModel));
             StringBuilder builderExpStack = new StringBuilder();
             StringBuilder builderSectionStatus = new StringBuilder();
             builderSectionStatus.Append(BuildSectionStatusToSave());
@@ -2129,78 +2129,78 @@ namespace quartzappwindows
                 builderStackValues.Append(GetNumberReadyForSave(stackValueSTATUS[iii], properByteLength));
             }
 
-            builderSetlist.Append(GetSetlistReadyForSave(mmm.Setlist));
+            builderSetlist.Append(GetSetlistReadyForSave(mainViewModel.Setlist));
 
-            for (int iii = 0; iii < sss.SongList.Count; iii++)
+            for (int iii = 0; iii < songViewModel.SongList.Count; iii++)
             {
-                builderName.Append(GetNameReadyForSave(sss.SongList[iii].FullName, properName));
-                builderTempo.Append(GetNumberReadyForSave(sss.SongList[iii].Tempo, properTempoLength));
-                builderFraction.Append(GetNumberReadyForSave(sss.SongList[iii].Fraction, properFractionLength));
-                builderFontSize.Append(GetNumberReadyForSave(sss.SongList[iii].FontSize, properFontSizeLength));
-                builderBackgroundColour.Append(GetNumberReadyForSave(sss.SongList[iii].BackgroundColour, properColourLength));
-                builderForegroundColour.Append(GetNumberReadyForSave(sss.SongList[iii].ForegroundColour, properColourLength));
-                builderDivisionOne.Append(GetNumberReadyForSave(sss.SongList[iii].DivisionOne, properDivisionLength));
-                builderDivisionTwo.Append(GetNumberReadyForSave(sss.SongList[iii].DivisionTwo, properDivisionLength));
-                builderDivisionThree.Append(GetNumberReadyForSave(sss.SongList[iii].DivisionThree, properDivisionLength));
-                builderDivisionFour.Append(GetNumberReadyForSave(sss.SongList[iii].DivisionFour, properDivisionLength));
-                builderDivisionMidi.Append(GetNumberReadyForSave(sss.SongList[iii].DivisionMidi, properDivisionLength));
-                builderNumPulsesOne.Append(GetNumberReadyForSave(convertOneToPulses(sss.SongList[iii].JackOne, sss.SongList[iii].JackOneStatic,
-                sss.SongList[iii].JackOnePulses), properNumPulsesLength));
-                builderNumPulsesTwo.Append(GetNumberReadyForSave(convertTwoToPulses(sss.SongList[iii].JackTwo, sss.SongList[iii].JackTwoStatic,
-                sss.SongList[iii].JackTwoPulses), properNumPulsesLength));
-                builderNumPulsesThree.Append(GetNumberReadyForSave(convertThreeToPulses(sss.SongList[iii].JackThree, sss.SongList[iii].JackThreeStatic,
-                sss.SongList[iii].JackThreePulses), properNumPulsesLength));
-                builderNumPulsesFour.Append(GetNumberReadyForSave(convertFourToPulses(sss.SongList[iii].JackFour, sss.SongList[iii].JackFourStatic,
-                sss.SongList[iii].JackFourPulses), properNumPulsesLength));
-                builderMidiStackReference.Append(GetNumberReadyForSave(sss.SongList[iii].MidiStackReference, properMidiStackReferenceLength));
-                int test = TurnBitsIntoByte(sss.SongList[iii].StopMidiClock, sss.SongList[iii].StopRepeatingMessage, 0, sss.SongList[iii].MimicFootswitch, 0, 0, 0, 0);
+                builderName.Append(GetNameReadyForSave(songViewModel.SongList[iii].FullName, properName));
+                builderTempo.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Tempo, properTempoLength));
+                builderFraction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Fraction, properFractionLength));
+                builderFontSize.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FontSize, properFontSizeLength));
+                builderBackgroundColour.Append(GetNumberReadyForSave(songViewModel.SongList[iii].BackgroundColour, properColourLength));
+                builderForegroundColour.Append(GetNumberReadyForSave(songViewModel.SongList[iii].ForegroundColour, properColourLength));
+                builderDivisionOne.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionOne, properDivisionLength));
+                builderDivisionTwo.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionTwo, properDivisionLength));
+                builderDivisionThree.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionThree, properDivisionLength));
+                builderDivisionFour.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionFour, properDivisionLength));
+                builderDivisionMidi.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionMidi, properDivisionLength));
+                builderNumPulsesOne.Append(GetNumberReadyForSave(convertOneToPulses(songViewModel.SongList[iii].JackOne, songViewModel.SongList[iii].JackOneStatic,
+                songViewModel.SongList[iii].JackOnePulses), properNumPulsesLength));
+                builderNumPulsesTwo.Append(GetNumberReadyForSave(convertTwoToPulses(songViewModel.SongList[iii].JackTwo, songViewModel.SongList[iii].JackTwoStatic,
+                songViewModel.SongList[iii].JackTwoPulses), properNumPulsesLength));
+                builderNumPulsesThree.Append(GetNumberReadyForSave(convertThreeToPulses(songViewModel.SongList[iii].JackThree, songViewModel.SongList[iii].JackThreeStatic,
+                songViewModel.SongList[iii].JackThreePulses), properNumPulsesLength));
+                builderNumPulsesFour.Append(GetNumberReadyForSave(convertFourToPulses(songViewModel.SongList[iii].JackFour, songViewModel.SongList[iii].JackFourStatic,
+                songViewModel.SongList[iii].JackFourPulses), properNumPulsesLength));
+                builderMidiStackReference.Append(GetNumberReadyForSave(songViewModel.SongList[iii].MidiStackReference, properMidiStackReferenceLength));
+                int test = TurnBitsIntoByte(songViewModel.SongList[iii].StopMidiClock, songViewModel.SongList[iii].StopRepeatingMessage, 0, songViewModel.SongList[iii].MimicFootswitch, 0, 0, 0, 0);
                 builderPresetOptions.Append(GetNumberReadyForSave(test, properByteLength));
-                builderProgramChanges.Append(GetNumberReadyForSave(sss.SongList[iii].ProgramChange, properByteLength));
-                builderBankChanges.Append(GetNumberReadyForSave(sss.SongList[iii].BankChange, properByteLength));
+                builderProgramChanges.Append(GetNumberReadyForSave(songViewModel.SongList[iii].ProgramChange, properByteLength));
+                builderBankChanges.Append(GetNumberReadyForSave(songViewModel.SongList[iii].BankChange, properByteLength));
                 //done ones up top
-                builderFootTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].FootTAPFunction, properFootFunctionLength));
-                builderFootHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].FootHOLDFunction, properFootFunctionLength));
-                builderJack1TipTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1TipTAPFunction, properFootFunctionLength));
-                builderJack1TipHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1TipHOLDFunction, properFootFunctionLength));
-                builderJack1RingTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1RingTAPFunction, properFootFunctionLength));
-                builderJack1RingHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1RingHOLDFunction, properFootFunctionLength));
-                builderJack2TipTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2TipTAPFunction, properFootFunctionLength));
-                builderJack2TipHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2TipHOLDFunction, properFootFunctionLength));
-                builderJack2RingTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2RingTAPFunction, properFootFunctionLength));
-                builderJack2RingHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2RingHOLDFunction, properFootFunctionLength));
-                builderJack3TipTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3TipTAPFunction, properFootFunctionLength));
-                builderJack3TipHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3TipHOLDFunction, properFootFunctionLength));
-                builderJack3RingTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3RingTAPFunction, properFootFunctionLength));
-                builderJack3RingHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3RingHOLDFunction, properFootFunctionLength));
-                builderFootTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].FootTAPPreset, properFootPresetLength));
-                builderFootHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].FootHOLDPreset, properFootPresetLength));
-                builderJack1TipTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1TipTAPPreset, properFootPresetLength));
-                builderJack1TipHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1TipHOLDPreset, properFootPresetLength));
-                builderJack1RingTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1RingTAPPreset, properFootPresetLength));
-                builderJack1RingHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1RingHOLDPreset, properFootPresetLength));
-                builderJack2TipTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2TipTAPPreset, properFootPresetLength));
-                builderJack2TipHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2TipHOLDPreset, properFootPresetLength));
-                builderJack2RingTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2RingTAPPreset, properFootPresetLength));
-                builderJack2RingHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2RingHOLDPreset, properFootPresetLength));
-                builderJack3TipTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3TipTAPPreset, properFootPresetLength));
-                builderJack3TipHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3TipHOLDPreset, properFootPresetLength));
-                builderJack3RingTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3RingTAPPreset, properFootPresetLength));
-                builderJack3RingHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3RingHOLDPreset, properFootPresetLength));
-                builderFootTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].FootTAPStack, properFootStackLength));
-                builderFootHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].FootHOLDStack, properFootStackLength));
-                builderJack1TipTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1TipTAPStack, properFootStackLength));
-                builderJack1TipHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1TipHOLDStack, properFootStackLength));
-                builderJack1RingTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1RingTAPStack, properFootStackLength));
-                builderJack1RingHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1RingHOLDStack, properFootStackLength));
-                builderJack2TipTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2TipTAPStack, properFootStackLength));
-                builderJack2TipHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2TipHOLDStack, properFootStackLength));
-                builderJack2RingTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2RingTAPStack, properFootStackLength));
-                builderJack2RingHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2RingHOLDStack, properFootStackLength));
-                builderJack3TipTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3TipTAPStack, properFootStackLength));
-                builderJack3TipHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3TipHOLDStack, properFootStackLength));
-                builderJack3RingTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3RingTAPStack, properFootStackLength));
-                builderJack3RingHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3RingHOLDStack, properFootStackLength));
-                builderExpStack.Append(GetNumberReadyForSave(sss.SongList[iii].ExpStack + 1, properByteLength));
+                builderFootTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootTAPFunction, properFootFunctionLength));
+                builderFootHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootHOLDFunction, properFootFunctionLength));
+                builderJack1TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipTAPFunction, properFootFunctionLength));
+                builderJack1TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipHOLDFunction, properFootFunctionLength));
+                builderJack1RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingTAPFunction, properFootFunctionLength));
+                builderJack1RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingHOLDFunction, properFootFunctionLength));
+                builderJack2TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipTAPFunction, properFootFunctionLength));
+                builderJack2TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipHOLDFunction, properFootFunctionLength));
+                builderJack2RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingTAPFunction, properFootFunctionLength));
+                builderJack2RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingHOLDFunction, properFootFunctionLength));
+                builderJack3TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipTAPFunction, properFootFunctionLength));
+                builderJack3TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipHOLDFunction, properFootFunctionLength));
+                builderJack3RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingTAPFunction, properFootFunctionLength));
+                builderJack3RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingHOLDFunction, properFootFunctionLength));
+                builderFootTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootTAPPreset, properFootPresetLength));
+                builderFootHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootHOLDPreset, properFootPresetLength));
+                builderJack1TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipTAPPreset, properFootPresetLength));
+                builderJack1TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipHOLDPreset, properFootPresetLength));
+                builderJack1RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingTAPPreset, properFootPresetLength));
+                builderJack1RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingHOLDPreset, properFootPresetLength));
+                builderJack2TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipTAPPreset, properFootPresetLength));
+                builderJack2TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipHOLDPreset, properFootPresetLength));
+                builderJack2RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingTAPPreset, properFootPresetLength));
+                builderJack2RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingHOLDPreset, properFootPresetLength));
+                builderJack3TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipTAPPreset, properFootPresetLength));
+                builderJack3TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipHOLDPreset, properFootPresetLength));
+                builderJack3RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingTAPPreset, properFootPresetLength));
+                builderJack3RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingHOLDPreset, properFootPresetLength));
+                builderFootTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootTAPStack, properFootStackLength));
+                builderFootHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootHOLDStack, properFootStackLength));
+                builderJack1TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipTAPStack, properFootStackLength));
+                builderJack1TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipHOLDStack, properFootStackLength));
+                builderJack1RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingTAPStack, properFootStackLength));
+                builderJack1RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingHOLDStack, properFootStackLength));
+                builderJack2TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipTAPStack, properFootStackLength));
+                builderJack2TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipHOLDStack, properFootStackLength));
+                builderJack2RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingTAPStack, properFootStackLength));
+                builderJack2RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingHOLDStack, properFootStackLength));
+                builderJack3TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipTAPStack, properFootStackLength));
+                builderJack3TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipHOLDStack, properFootStackLength));
+                builderJack3RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingTAPStack, properFootStackLength));
+                builderJack3RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingHOLDStack, properFootStackLength));
+                builderExpStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].ExpStack + 1, properByteLength));
             }
 
             
@@ -2285,18 +2285,18 @@ namespace quartzappwindows
             StringBuilder libraryMessages = new StringBuilder();
             StringBuilder libraryValues = new StringBuilder();
 
-            for (int iii = 0; iii < ttt.MidiStackList.Count; iii++)
+            for (int iii = 0; iii < midiStackViewModel.MidiStackList.Count; iii++)
             {
-                midiStackNames.Append(GetNameReadyForSave(ttt.MidiStackList[iii].Name, properMidiStackName));
+                midiStackNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[iii].Name, properMidiStackName));
                 for (int jjj = 0; jjj < 10; jjj++)
                 {
-                    int test = GetChannelReadyToSave(ttt.MidiStackList[iii].MidiStackMessageList[jjj].Channel, 
-                        ttt.MidiStackList[iii].MidiStackMessageList[jjj].Type);
-                    midiStackMessageNames.Append(GetNameReadyForSave(ttt.MidiStackList[iii].MidiStackMessageList[jjj].Name, properMidiStackMessageName));
+                    int test = GetChannelReadyToSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Channel, 
+                        midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Type);
+                    midiStackMessageNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Name, properMidiStackMessageName));
                     
                     midiStackMessageChannels.Append(GetNumberReadyForSave(test, properByteLength));
-                    midiStackMessageMessages.Append(GetNumberReadyForSave(ttt.MidiStackList[iii].MidiStackMessageList[jjj].Message, properByteLength));
-                    midiStackMessageValues.Append(GetNumberReadyForSave(ttt.MidiStackList[iii].MidiStackMessageList[jjj].Value, properByteLength));
+                    midiStackMessageMessages.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Message, properByteLength));
+                    midiStackMessageValues.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Value, properByteLength));
                 }
             }
 
@@ -2306,14 +2306,14 @@ namespace quartzappwindows
             string stackMessageMessages = BuildSection(midiStackMessageMessages.ToString(), midiStackMessageMessageSECTIONNAME);
             string stackMessageValues = BuildSection(midiStackMessageValues.ToString(), midiStackMessageValueSECTIONNAME);
 
-            for (int iii = 0; iii < ttt.MidiMessageLibrary.Count; iii++)
+            for (int iii = 0; iii < midiStackViewModel.MidiMessageLibrary.Count; iii++)
             {
-                libraryManufacturers.Append(GetNameReadyForSave(ttt.MidiMessageLibrary[iii].Manufacturer, properLibraryName));
-                libraryDevices.Append(GetNameReadyForSave(ttt.MidiMessageLibrary[iii].Device, properLibraryName));
-                libraryActions.Append(GetNameReadyForSave(ttt.MidiMessageLibrary[iii].Action, properLibraryName));
-                libraryTypes.Append(GetNumberReadyForSave(ttt.MidiMessageLibrary[iii].Type, properLibraryTypeLength));
-                libraryMessages.Append(GetNumberReadyForSave(ttt.MidiMessageLibrary[iii].Message, properByteLength));
-                libraryValues.Append(GetNumberReadyForSave(ttt.MidiMessageLibrary[iii].Value, properByteLength));
+                libraryManufacturers.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Manufacturer, properLibraryName));
+                libraryDevices.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Device, properLibraryName));
+                libraryActions.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Action, properLibraryName));
+                libraryTypes.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Type, properLibraryTypeLength));
+                libraryMessages.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Message, properByteLength));
+                libraryValues.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Value, properByteLength));
             }
 
             string libraryManufacturer = BuildSection(libraryManufacturers.ToString(), libraryManufacturerSECTIONNAME);
@@ -2413,7 +2413,7 @@ namespace quartzappwindows
 
         }
 
-        public static string BuildLibraryToSave(SongViewModel sss, MidiStackViewModel ttt, MainViewModel mmm, MenuViewModel me)
+        public static string BuildLibraryToSave(SongViewModel songViewModel, MidiStackViewModel midiStackViewModel, MainViewModel mainViewModel, MenuViewModel menuViewModel)
         {
             StringBuilder builder = new StringBuilder();
 
@@ -2424,14 +2424,14 @@ namespace quartzappwindows
             StringBuilder libraryMessages = new StringBuilder();
             StringBuilder libraryValues = new StringBuilder();
 
-            for (int iii = 0; iii < ttt.MidiMessageLibrary.Count; iii++)
+            for (int iii = 0; iii < midiStackViewModel.MidiMessageLibrary.Count; iii++)
             {
-                libraryManufacturers.Append(GetNameReadyForSave(ttt.MidiMessageLibrary[iii].Manufacturer, properLibraryName));
-                libraryDevices.Append(GetNameReadyForSave(ttt.MidiMessageLibrary[iii].Device, properLibraryName));
-                libraryActions.Append(GetNameReadyForSave(ttt.MidiMessageLibrary[iii].Action, properLibraryName));
-                libraryTypes.Append(GetNumberReadyForSave(ttt.MidiMessageLibrary[iii].Type, properLibraryTypeLength));
-                libraryMessages.Append(GetNumberReadyForSave(ttt.MidiMessageLibrary[iii].Message, properByteLength));
-                libraryValues.Append(GetNumberReadyForSave(ttt.MidiMessageLibrary[iii].Value, properByteLength));
+                libraryManufacturers.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Manufacturer, properLibraryName));
+                libraryDevices.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Device, properLibraryName));
+                libraryActions.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Action, properLibraryName));
+                libraryTypes.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Type, properLibraryTypeLength));
+                libraryMessages.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Message, properByteLength));
+                libraryValues.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Value, properByteLength));
             }
 
             string libraryManufacturer = BuildSection(libraryManufacturers.ToString(), libraryManufacturerSECTIONNAME);
@@ -2452,19 +2452,19 @@ namespace quartzappwindows
 
         }
 
-        public static string BuildStackNamesToSave(SongViewModel sss, MidiStackViewModel ttt, MainViewModel mmm, MenuViewModel me)
+        public static string BuildStackNamesToSave(SongViewModel songViewModel, MidiStackViewModel midiStackViewModel, MainViewModel mainViewModel, MenuViewModel menuViewModel)
         {
             StringBuilder builder = new StringBuilder();
 
             StringBuilder midiStackNames = new StringBuilder();
             StringBuilder midiStackMessageNames = new StringBuilder();
-            for (int iii = 0; iii < ttt.MidiStackList.Count; iii++)
+            for (int iii = 0; iii < midiStackViewModel.MidiStackList.Count; iii++)
             {
-                midiStackNames.Append(GetNameReadyForSave(ttt.MidiStackList[iii].Name, properMidiStackName));
+                midiStackNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[iii].Name, properMidiStackName));
                 for (int jjj = 0; jjj < 10; jjj++)
                 {
-                    int test = GetChannelReadyToSave(ttt.MidiStackList[iii].MidiStackMessageList[jjj].Channel, ttt.MidiStackList[iii].MidiStackMessageList[jjj].Type);
-                    midiStackMessageNames.Append(GetNameReadyForSave(ttt.MidiStackList[iii].MidiStackMessageList[jjj].Name, properMidiStackMessageName));
+                    int test = GetChannelReadyToSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Channel, midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Type);
+                    midiStackMessageNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Name, properMidiStackMessageName));
                 }
             }
 
@@ -2480,7 +2480,7 @@ namespace quartzappwindows
 
 
 
-        public static string BuildStringToSend(SongViewModel sss, MidiStackViewModel ttt, MainViewModel mmm, MenuViewModel me)
+        public static string BuildStringToSend(SongViewModel songViewModel, MidiStackViewModel midiStackViewModel, MainViewModel mainViewModel, MenuViewModel menuViewModel)
         {
 
             StringBuilder builderName = new StringBuilder();
@@ -2547,7 +2547,7 @@ namespace quartzappwindows
             StringBuilder builderJack3RingTapStack = new StringBuilder();
             StringBuilder builderJack3RingHoldStack = new StringBuilder();
             StringBuilder builderGlobal = new StringBuilder();
-            builderGlobal.Append(BuildMenuToSave(me));
+            builderGlobal.Append(BuildMenuToSave(menuViewModel));
             StringBuilder builderExpStack = new StringBuilder();
             StringBuilder builderSectionStatus = new StringBuilder();
             builderSectionStatus.Append(BuildSectionStatusToSave());
@@ -2562,77 +2562,77 @@ namespace quartzappwindows
                 builderStackValues.Append(GetNumberReadyForSave(stackValueSTATUS[iii], properByteLength));
             }
 
-            builderSetlist.Append(GetSetlistReadyForSave(mmm.Setlist));
+            builderSetlist.Append(GetSetlistReadyForSave(mainViewModel.Setlist));
 
-            for (int iii = 0; iii < sss.SongList.Count; iii++)
+            for (int iii = 0; iii < songViewModel.SongList.Count; iii++)
             {
-                builderName.Append(GetNameReadyForSave(sss.SongList[iii].FullName, properName));
-                builderTempo.Append(GetNumberReadyForSave(sss.SongList[iii].Tempo, properTempoLength));
-                builderFraction.Append(GetNumberReadyForSave(sss.SongList[iii].Fraction, properFractionLength));
-                builderFontSize.Append(GetNumberReadyForSave(sss.SongList[iii].FontSize, properFontSizeLength));
-                builderBackgroundColour.Append(GetNumberReadyForSave(sss.SongList[iii].BackgroundColour, properColourLength));
-                builderForegroundColour.Append(GetNumberReadyForSave(sss.SongList[iii].ForegroundColour, properColourLength));
-                builderDivisionOne.Append(GetNumberReadyForSave(sss.SongList[iii].DivisionOne, properDivisionLength));
-                builderDivisionTwo.Append(GetNumberReadyForSave(sss.SongList[iii].DivisionTwo, properDivisionLength));
-                builderDivisionThree.Append(GetNumberReadyForSave(sss.SongList[iii].DivisionThree, properDivisionLength));
-                builderDivisionFour.Append(GetNumberReadyForSave(sss.SongList[iii].DivisionFour, properDivisionLength));
-                builderDivisionMidi.Append(GetNumberReadyForSave(sss.SongList[iii].DivisionMidi, properDivisionLength));
-                builderNumPulsesOne.Append(GetNumberReadyForSave(convertOneToPulses(sss.SongList[iii].JackOne, sss.SongList[iii].JackOneStatic,
-                sss.SongList[iii].JackOnePulses), properNumPulsesLength));
-                builderNumPulsesTwo.Append(GetNumberReadyForSave(convertTwoToPulses(sss.SongList[iii].JackTwo, sss.SongList[iii].JackTwoStatic,
-                sss.SongList[iii].JackTwoPulses), properNumPulsesLength));
-                builderNumPulsesThree.Append(GetNumberReadyForSave(convertThreeToPulses(sss.SongList[iii].JackThree, sss.SongList[iii].JackThreeStatic,
-                sss.SongList[iii].JackThreePulses), properNumPulsesLength));
-                builderNumPulsesFour.Append(GetNumberReadyForSave(convertFourToPulses(sss.SongList[iii].JackFour, sss.SongList[iii].JackFourStatic,
-                sss.SongList[iii].JackFourPulses), properNumPulsesLength));
-                builderMidiStackReference.Append(GetNumberReadyForSave(sss.SongList[iii].MidiStackReference, properMidiStackReferenceLength));
-                int test = TurnBitsIntoByte(sss.SongList[iii].StopMidiClock, sss.SongList[iii].StopRepeatingMessage, 0, sss.SongList[iii].MimicFootswitch, 0, 0, 0, 0);
+                builderName.Append(GetNameReadyForSave(songViewModel.SongList[iii].FullName, properName));
+                builderTempo.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Tempo, properTempoLength));
+                builderFraction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Fraction, properFractionLength));
+                builderFontSize.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FontSize, properFontSizeLength));
+                builderBackgroundColour.Append(GetNumberReadyForSave(songViewModel.SongList[iii].BackgroundColour, properColourLength));
+                builderForegroundColour.Append(GetNumberReadyForSave(songViewModel.SongList[iii].ForegroundColour, properColourLength));
+                builderDivisionOne.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionOne, properDivisionLength));
+                builderDivisionTwo.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionTwo, properDivisionLength));
+                builderDivisionThree.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionThree, properDivisionLength));
+                builderDivisionFour.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionFour, properDivisionLength));
+                builderDivisionMidi.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionMidi, properDivisionLength));
+                builderNumPulsesOne.Append(GetNumberReadyForSave(convertOneToPulses(songViewModel.SongList[iii].JackOne, songViewModel.SongList[iii].JackOneStatic,
+                songViewModel.SongList[iii].JackOnePulses), properNumPulsesLength));
+                builderNumPulsesTwo.Append(GetNumberReadyForSave(convertTwoToPulses(songViewModel.SongList[iii].JackTwo, songViewModel.SongList[iii].JackTwoStatic,
+                songViewModel.SongList[iii].JackTwoPulses), properNumPulsesLength));
+                builderNumPulsesThree.Append(GetNumberReadyForSave(convertThreeToPulses(songViewModel.SongList[iii].JackThree, songViewModel.SongList[iii].JackThreeStatic,
+                songViewModel.SongList[iii].JackThreePulses), properNumPulsesLength));
+                builderNumPulsesFour.Append(GetNumberReadyForSave(convertFourToPulses(songViewModel.SongList[iii].JackFour, songViewModel.SongList[iii].JackFourStatic,
+                songViewModel.SongList[iii].JackFourPulses), properNumPulsesLength));
+                builderMidiStackReference.Append(GetNumberReadyForSave(songViewModel.SongList[iii].MidiStackReference, properMidiStackReferenceLength));
+                int test = TurnBitsIntoByte(songViewModel.SongList[iii].StopMidiClock, songViewModel.SongList[iii].StopRepeatingMessage, 0, songViewModel.SongList[iii].MimicFootswitch, 0, 0, 0, 0);
                 builderPresetOptions.Append(GetNumberReadyForSave(test, properByteLength));
-                builderProgramChanges.Append(GetNumberReadyForSave(sss.SongList[iii].ProgramChange, properByteLength));
-                builderBankChanges.Append(GetNumberReadyForSave(sss.SongList[iii].BankChange, properByteLength));
-                builderFootTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].FootTAPFunction, properFootFunctionLength));
-                builderFootHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].FootHOLDFunction, properFootFunctionLength));
-                builderJack1TipTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1TipTAPFunction, properFootFunctionLength));
-                builderJack1TipHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1TipHOLDFunction, properFootFunctionLength));
-                builderJack1RingTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1RingTAPFunction, properFootFunctionLength));
-                builderJack1RingHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1RingHOLDFunction, properFootFunctionLength));
-                builderJack2TipTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2TipTAPFunction, properFootFunctionLength));
-                builderJack2TipHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2TipHOLDFunction, properFootFunctionLength));
-                builderJack2RingTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2RingTAPFunction, properFootFunctionLength));
-                builderJack2RingHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2RingHOLDFunction, properFootFunctionLength));
-                builderJack3TipTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3TipTAPFunction, properFootFunctionLength));
-                builderJack3TipHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3TipHOLDFunction, properFootFunctionLength));
-                builderJack3RingTapFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3RingTAPFunction, properFootFunctionLength));
-                builderJack3RingHoldFunction.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3RingHOLDFunction, properFootFunctionLength));
-                builderFootTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].FootTAPPreset, properFootPresetLength));
-                builderFootHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].FootHOLDPreset, properFootPresetLength));
-                builderJack1TipTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1TipTAPPreset, properFootPresetLength));
-                builderJack1TipHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1TipHOLDPreset, properFootPresetLength));
-                builderJack1RingTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1RingTAPPreset, properFootPresetLength));
-                builderJack1RingHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1RingHOLDPreset, properFootPresetLength));
-                builderJack2TipTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2TipTAPPreset, properFootPresetLength));
-                builderJack2TipHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2TipHOLDPreset, properFootPresetLength));
-                builderJack2RingTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2RingTAPPreset, properFootPresetLength));
-                builderJack2RingHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2RingHOLDPreset, properFootPresetLength));
-                builderJack3TipTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3TipTAPPreset, properFootPresetLength));
-                builderJack3TipHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3TipHOLDPreset, properFootPresetLength));
-                builderJack3RingTapPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3RingTAPPreset, properFootPresetLength));
-                builderJack3RingHoldPreset.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3RingHOLDPreset, properFootPresetLength));
-                builderFootTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].FootTAPStack, properFootStackLength));
-                builderFootHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].FootHOLDStack, properFootStackLength));
-                builderJack1TipTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1TipTAPStack, properFootStackLength));
-                builderJack1TipHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1TipHOLDStack, properFootStackLength));
-                builderJack1RingTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1RingTAPStack, properFootStackLength));
-                builderJack1RingHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack1RingHOLDStack, properFootStackLength));
-                builderJack2TipTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2TipTAPStack, properFootStackLength));
-                builderJack2TipHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2TipHOLDStack, properFootStackLength));
-                builderJack2RingTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2RingTAPStack, properFootStackLength));
-                builderJack2RingHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack2RingHOLDStack, properFootStackLength));
-                builderJack3TipTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3TipTAPStack, properFootStackLength));
-                builderJack3TipHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3TipHOLDStack, properFootStackLength));
-                builderJack3RingTapStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3RingTAPStack, properFootStackLength));
-                builderJack3RingHoldStack.Append(GetNumberReadyForSave(sss.SongList[iii].Jack3RingHOLDStack, properFootStackLength));
-                builderExpStack.Append(GetNumberReadyForSave(sss.SongList[iii].ExpStack + 1, properByteLength));
+                builderProgramChanges.Append(GetNumberReadyForSave(songViewModel.SongList[iii].ProgramChange, properByteLength));
+                builderBankChanges.Append(GetNumberReadyForSave(songViewModel.SongList[iii].BankChange, properByteLength));
+                builderFootTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootTAPFunction, properFootFunctionLength));
+                builderFootHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootHOLDFunction, properFootFunctionLength));
+                builderJack1TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipTAPFunction, properFootFunctionLength));
+                builderJack1TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipHOLDFunction, properFootFunctionLength));
+                builderJack1RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingTAPFunction, properFootFunctionLength));
+                builderJack1RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingHOLDFunction, properFootFunctionLength));
+                builderJack2TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipTAPFunction, properFootFunctionLength));
+                builderJack2TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipHOLDFunction, properFootFunctionLength));
+                builderJack2RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingTAPFunction, properFootFunctionLength));
+                builderJack2RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingHOLDFunction, properFootFunctionLength));
+                builderJack3TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipTAPFunction, properFootFunctionLength));
+                builderJack3TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipHOLDFunction, properFootFunctionLength));
+                builderJack3RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingTAPFunction, properFootFunctionLength));
+                builderJack3RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingHOLDFunction, properFootFunctionLength));
+                builderFootTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootTAPPreset, properFootPresetLength));
+                builderFootHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootHOLDPreset, properFootPresetLength));
+                builderJack1TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipTAPPreset, properFootPresetLength));
+                builderJack1TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipHOLDPreset, properFootPresetLength));
+                builderJack1RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingTAPPreset, properFootPresetLength));
+                builderJack1RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingHOLDPreset, properFootPresetLength));
+                builderJack2TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipTAPPreset, properFootPresetLength));
+                builderJack2TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipHOLDPreset, properFootPresetLength));
+                builderJack2RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingTAPPreset, properFootPresetLength));
+                builderJack2RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingHOLDPreset, properFootPresetLength));
+                builderJack3TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipTAPPreset, properFootPresetLength));
+                builderJack3TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipHOLDPreset, properFootPresetLength));
+                builderJack3RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingTAPPreset, properFootPresetLength));
+                builderJack3RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingHOLDPreset, properFootPresetLength));
+                builderFootTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootTAPStack, properFootStackLength));
+                builderFootHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootHOLDStack, properFootStackLength));
+                builderJack1TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipTAPStack, properFootStackLength));
+                builderJack1TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipHOLDStack, properFootStackLength));
+                builderJack1RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingTAPStack, properFootStackLength));
+                builderJack1RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingHOLDStack, properFootStackLength));
+                builderJack2TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipTAPStack, properFootStackLength));
+                builderJack2TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipHOLDStack, properFootStackLength));
+                builderJack2RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingTAPStack, properFootStackLength));
+                builderJack2RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingHOLDStack, properFootStackLength));
+                builderJack3TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipTAPStack, properFootStackLength));
+                builderJack3TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipHOLDStack, properFootStackLength));
+                builderJack3RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingTAPStack, properFootStackLength));
+                builderJack3RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingHOLDStack, properFootStackLength));
+                builderExpStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].ExpStack + 1, properByteLength));
             }
 
             string songNames = "";
@@ -2971,7 +2971,7 @@ namespace quartzappwindows
                         builderStackChannel.Append(GetNumberReadyForSave(iii, properByteLength));
                         for (int jjj = 0; jjj < 10; jjj++)
                         {
-                            int test = GetChannelReadyToSave(ttt.MidiStackList[iii].MidiStackMessageList[jjj].Channel, ttt.MidiStackList[iii].MidiStackMessageList[jjj].Type);
+                            int test = GetChannelReadyToSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Channel, midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Type);
                             builderStackChannel.Append(GetNumberReadyForSave(test, properByteLength));
                         }
                     }
@@ -2989,7 +2989,7 @@ namespace quartzappwindows
                         builderStackMessage.Append(GetNumberReadyForSave(iii, properByteLength));
                         for (int jjj = 0; jjj < 10; jjj++)
                         {
-                            builderStackMessage.Append(GetNumberReadyForSave(ttt.MidiStackList[iii].MidiStackMessageList[jjj].Message, properByteLength));
+                            builderStackMessage.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Message, properByteLength));
                         }
                     }
                 }
@@ -3005,7 +3005,7 @@ namespace quartzappwindows
                         builderStackValue.Append(GetNumberReadyForSave(iii, properByteLength));
                         for (int jjj = 0; jjj < 10; jjj++)
                         {
-                            builderStackValue.Append(GetNumberReadyForSave(ttt.MidiStackList[iii].MidiStackMessageList[jjj].Value, properByteLength));
+                            builderStackValue.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Value, properByteLength));
                         }
                     }
                 }
@@ -3090,10 +3090,10 @@ namespace quartzappwindows
 
         }
 
-        public static int convertOneToPulses(int jackOne, int jackStatic, int jackPulses)
+        public static int convertOneToPulses(int jackMode, int jackStatic, int jackPulses)
         {
             int returnInt = 6;
-            if (jackOne == 0)
+            if (jackMode == 0)
             {
                 if (jackStatic == 0)
                 {
@@ -3104,25 +3104,25 @@ namespace quartzappwindows
                     returnInt = 32;
                 }
             }
-            else if (jackOne == 1)
+            else if (jackMode == 1)
             {
                 returnInt = jackPulses + 1;
             }
-            else if (jackOne == 2)
+            else if (jackMode == 2)
             {
                 returnInt = 33;
             }
-            else if (jackOne == 3)
+            else if (jackMode == 3)
             {
                 returnInt = 34;
             }
             return returnInt;
         }
 
-        public static int convertTwoToPulses(int jackOne, int jackStatic, int jackPulses)
+        public static int convertTwoToPulses(int jackMode, int jackStatic, int jackPulses)
         {
             int returnInt = 6;
-            if (jackOne == 0)
+            if (jackMode == 0)
             {
                 if (jackStatic == 0)
                 {
@@ -3133,25 +3133,25 @@ namespace quartzappwindows
                     returnInt = 32;
                 }
             }
-            else if (jackOne == 1)
+            else if (jackMode == 1)
             {
                 returnInt = jackPulses + 1;
             }
-            else if (jackOne == 2)
+            else if (jackMode == 2)
             {
                 returnInt = 33;
             }
-            else if (jackOne == 3)
+            else if (jackMode == 3)
             {
                 returnInt = 36;
             }
             return returnInt;
         }
 
-        public static int convertThreeToPulses(int jackOne, int jackStatic, int jackPulses)
+        public static int convertThreeToPulses(int jackMode, int jackStatic, int jackPulses)
         {
             int returnInt = 6;
-            if (jackOne == 0)
+            if (jackMode == 0)
             {
                 if (jackStatic == 0)
                 {
@@ -3162,25 +3162,25 @@ namespace quartzappwindows
                     returnInt = 32;
                 }
             }
-            else if (jackOne == 1)
+            else if (jackMode == 1)
             {
                 returnInt = jackPulses + 1;
             }
-            else if (jackOne == 2)
+            else if (jackMode == 2)
             {
                 returnInt = 33;
             }
-            else if (jackOne == 3)
+            else if (jackMode == 3)
             {
                 returnInt = 35;
             }
             return returnInt;
         }
 
-        public static int convertFourToPulses(int jackOne, int jackStatic, int jackPulses)
+        public static int convertFourToPulses(int jackMode, int jackStatic, int jackPulses)
         {
             int returnInt = 6;
-            if (jackOne == 0)
+            if (jackMode == 0)
             {
                 if (jackStatic == 0)
                 {
@@ -3191,11 +3191,11 @@ namespace quartzappwindows
                     returnInt = 32;
                 }
             }
-            else if (jackOne == 1)
+            else if (jackMode == 1)
             {
                 returnInt = jackPulses + 1;
             }
-            else if (jackOne == 2)
+            else if (jackMode == 2)
             {
                 returnInt = 36;
             }
@@ -3204,15 +3204,15 @@ namespace quartzappwindows
 
 
 
-        public static string GetSetlistReadyForSave(ObservableCollection<Song> Setlist)
+        public static string GetSetlistReadyForSave(ObservableCollection<Song> setlist)
         {
             StringBuilder string0 = new StringBuilder();
-            int test = Setlist.Count;
+            int test = setlist.Count;
             for (int iii = 0; iii < 128; iii++)
             {
                 if (iii < test)
                 {
-                    string0.Append(GetNumberReadyForSave(Setlist[iii].Id, properSetlistLength));
+                    string0.Append(GetNumberReadyForSave(setlist[iii].Id, properSetlistLength));
                 }
                 else
                 {
@@ -3222,10 +3222,10 @@ namespace quartzappwindows
             return string0.ToString();
         }
 
-        public static string GetFullLineFromData(string sectionToFind, string[] file_lines)
+        public static string GetFullLineFromData(string sectionToFind, string[] fileLines)
         {
             string stringToPass = "DUMMY";
-            foreach (string line in file_lines)
+            foreach (string line in fileLines)
             {
                 if (line.Contains(']'))
                 {
@@ -3321,7 +3321,7 @@ namespace quartzappwindows
             return returnInt;
         }
 
-        public static void SaveStringToFile(string sss)
+        public static void SaveStringToFile(string text)
         {
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
             saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
@@ -3330,7 +3330,7 @@ namespace quartzappwindows
 
             if (saveFileDialog1.ShowDialog() == true)
             {
-                File.WriteAllText(saveFileDialog1.FileName, sss);
+                File.WriteAllText(saveFileDialog1.FileName, text);
             }
         }
 
@@ -3344,12 +3344,12 @@ namespace quartzappwindows
             return builder.ToString();
         }
 
-        public static bool NameIsEmpty(string ss)
+        public static bool NameIsEmpty(string name)
         {
             bool result = true;
-            for (int iii = 0; iii < ss.Length; iii++)
+            for (int iii = 0; iii < name.Length; iii++)
             {
-                if (ss[iii] != '`')
+                if (name[iii] != '`')
                 {
                     result = false;
                 }
@@ -3441,15 +3441,15 @@ namespace quartzappwindows
             .Select(i => str.Substring(i * chunkSize, chunkSize));
         }
 
-        public static List<string> CreateDataArray(string sss, int chunkSize)
+        public static List<string> CreateDataArray(string data, int chunkSize)
         {
-            List<string> returnList = Split(sss, chunkSize).ToList();
+            List<string> returnList = Split(data, chunkSize).ToList();
             string lastBit = "";
             int amountGot = returnList.Count * chunkSize;
-            int remainder = sss.Length - amountGot;
+            int remainder = data.Length - amountGot;
             if (remainder != 0)
             {
-                lastBit = sss.Substring(amountGot, remainder);
+                lastBit = data.Substring(amountGot, remainder);
                 returnList.Add(lastBit);
             }
             return returnList;
