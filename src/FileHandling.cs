@@ -600,307 +600,307 @@ namespace quartzappwindows
                 expStackGETFILE = false;
 
                 AllData = System.IO.File.ReadAllLines(openFileDialog1.FileName);
-                for (int iii = 0; iii < AllData.Length; iii++)
+                for (int i = 0; i < AllData.Length; i++)
                 {
-                    AllData[iii] = AllData[iii].Trim();
+                    AllData[i] = AllData[i].Trim();
 
-                    if (AllData[iii].Contains(nameSECTIONNAME + "]"))
+                    if (AllData[i].Contains(nameSECTIONNAME + "]"))
                     {
                         nameGETFILE = true;
                     }
-                    if (AllData[iii].Contains(tempoSECTIONNAME + "]"))
+                    if (AllData[i].Contains(tempoSECTIONNAME + "]"))
                     {
                         tempoGETFILE = true;
                     }
-                    if (AllData[iii].Contains(midiStackNameSECTIONNAME + "]"))
+                    if (AllData[i].Contains(midiStackNameSECTIONNAME + "]"))
                     {
                         midiStackNameGETFILE = true;
                     }
-                    if (AllData[iii].Contains(midiStackMessageNameSECTIONNAME + "]"))
+                    if (AllData[i].Contains(midiStackMessageNameSECTIONNAME + "]"))
                     {
                         midiStackMessageNameGETFILE = true;
                     }
-                    if (AllData[iii].Contains(midiStackMessageChannelSECTIONNAME + "]"))
+                    if (AllData[i].Contains(midiStackMessageChannelSECTIONNAME + "]"))
                     {
                         midiStackMessageChannelGETFILE = true;
                     }
-                    if (AllData[iii].Contains(midiStackMessageMessageSECTIONNAME + "]"))
+                    if (AllData[i].Contains(midiStackMessageMessageSECTIONNAME + "]"))
                     {
                         midiStackMessageMessageGETFILE = true;
                     }
-                    if (AllData[iii].Contains(midiStackMessageValueSECTIONNAME + "]"))
+                    if (AllData[i].Contains(midiStackMessageValueSECTIONNAME + "]"))
                     {
                         midiStackMessageValueGETFILE = true;
                     }
-                    if (AllData[iii].Contains(libraryManufacturerSECTIONNAME + "]"))
+                    if (AllData[i].Contains(libraryManufacturerSECTIONNAME + "]"))
                     {
                         libraryManufacturerGETFILE = true;
                     }
-                    if (AllData[iii].Contains(libraryDeviceSECTIONNAME + "]"))
+                    if (AllData[i].Contains(libraryDeviceSECTIONNAME + "]"))
                     {
                         libraryDeviceGETFILE = true;
                     }
-                    if (AllData[iii].Contains(libraryActionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(libraryActionSECTIONNAME + "]"))
                     {
                         libraryActionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(libraryTypeSECTIONNAME + "]"))
+                    if (AllData[i].Contains(libraryTypeSECTIONNAME + "]"))
                     {
                         libraryTypeGETFILE = true;
                     }
-                    if (AllData[iii].Contains(libraryMessageSECTIONNAME + "]"))
+                    if (AllData[i].Contains(libraryMessageSECTIONNAME + "]"))
                     {
                         libraryMessageGETFILE = true;
                     }
-                    if (AllData[iii].Contains(libraryValueSECTIONNAME + "]"))
+                    if (AllData[i].Contains(libraryValueSECTIONNAME + "]"))
                     {
                         libraryValueGETFILE = true;
                     }
-                    if (AllData[iii].Contains(fractionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(fractionSECTIONNAME + "]"))
                     {
                         fractionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(fontSizeSECTIONNAME + "]"))
+                    if (AllData[i].Contains(fontSizeSECTIONNAME + "]"))
                     {
                         fontSizeGETFILE = true;
                     }
-                    if (AllData[iii].Contains(backgroundColourSECTIONNAME + "]"))
+                    if (AllData[i].Contains(backgroundColourSECTIONNAME + "]"))
                     {
                         backgroundColourGETFILE = true;
                     }
-                    if (AllData[iii].Contains(foregroundColourSECTIONNAME + "]"))
+                    if (AllData[i].Contains(foregroundColourSECTIONNAME + "]"))
                     {
                         foregroundColourGETFILE = true;
                     }
-                    if (AllData[iii].Contains(divisionOneSECTIONNAME + "]"))
+                    if (AllData[i].Contains(divisionOneSECTIONNAME + "]"))
                     {
                         divisionOneGETFILE = true;
                     }
-                    if (AllData[iii].Contains(divisionTwoSECTIONNAME + "]"))
+                    if (AllData[i].Contains(divisionTwoSECTIONNAME + "]"))
                     {
                         divisionTwoGETFILE = true;
                     }
-                    if (AllData[iii].Contains(divisionThreeSECTIONNAME + "]"))
+                    if (AllData[i].Contains(divisionThreeSECTIONNAME + "]"))
                     {
                         divisionThreeGETFILE = true;
                     }
-                    if (AllData[iii].Contains(divisionFourSECTIONNAME + "]"))
+                    if (AllData[i].Contains(divisionFourSECTIONNAME + "]"))
                     {
                         divisionFourGETFILE = true;
                     }
-                    if (AllData[iii].Contains(divisionMidiSECTIONNAME + "]"))
+                    if (AllData[i].Contains(divisionMidiSECTIONNAME + "]"))
                     {
                         divisionMidiGETFILE = true;
                     }
-                    if (AllData[iii].Contains(numPulsesOneSECTIONNAME + "]"))
+                    if (AllData[i].Contains(numPulsesOneSECTIONNAME + "]"))
                     {
                         numPulsesOneGETFILE = true;
                     }
-                    if (AllData[iii].Contains(numPulsesTwoSECTIONNAME + "]"))
+                    if (AllData[i].Contains(numPulsesTwoSECTIONNAME + "]"))
                     {
                         numPulsesTwoGETFILE = true;
                     }
-                    if (AllData[iii].Contains(numPulsesThreeSECTIONNAME + "]"))
+                    if (AllData[i].Contains(numPulsesThreeSECTIONNAME + "]"))
                     {
                         numPulsesThreeGETFILE = true;
                     }
-                    if (AllData[iii].Contains(numPulsesFourSECTIONNAME + "]"))
+                    if (AllData[i].Contains(numPulsesFourSECTIONNAME + "]"))
                     {
                         numPulsesFourGETFILE = true;
                     }
-                    if (AllData[iii].Contains(midiStackReferenceSECTIONNAME + "]"))
+                    if (AllData[i].Contains(midiStackReferenceSECTIONNAME + "]"))
                     {
                         midiStackReferenceGETFILE = true;
                     }
-                    if (AllData[iii].Contains(presetOptionsSECTIONNAME + "]"))
+                    if (AllData[i].Contains(presetOptionsSECTIONNAME + "]"))
                     {
                         presetOptionsGETFILE = true;
                     }
-                    if (AllData[iii].Contains(programChangesSECTIONNAME + "]"))
+                    if (AllData[i].Contains(programChangesSECTIONNAME + "]"))
                     {
                         programChangesGETFILE = true;
                     }
-                    if (AllData[iii].Contains(bankChangesSECTIONNAME + "]"))
+                    if (AllData[i].Contains(bankChangesSECTIONNAME + "]"))
                     {
                         bankChangesGETFILE = true;
                     }
-                    if (AllData[iii].Contains(setlistSECTIONNAME + "]"))
+                    if (AllData[i].Contains(setlistSECTIONNAME + "]"))
                     {
                         setlistGETFILE = true;
                     }
-                    if (AllData[iii].Contains(footTapFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(footTapFunctionSECTIONNAME + "]"))
                     {
                         footTapFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(footHoldFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(footHoldFunctionSECTIONNAME + "]"))
                     {
                         footHoldFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack1TipTapFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack1TipTapFunctionSECTIONNAME + "]"))
                     {
                         jack1TipTapFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack1TipHoldFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack1TipHoldFunctionSECTIONNAME + "]"))
                     {
                         jack1TipHoldFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack1RingTapFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack1RingTapFunctionSECTIONNAME + "]"))
                     {
                         jack1RingTapFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack1RingHoldFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack1RingHoldFunctionSECTIONNAME + "]"))
                     {
                         jack1RingHoldFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack2TipTapFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack2TipTapFunctionSECTIONNAME + "]"))
                     {
                         jack2TipTapFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack2TipHoldFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack2TipHoldFunctionSECTIONNAME + "]"))
                     {
                         jack2TipHoldFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack2RingTapFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack2RingTapFunctionSECTIONNAME + "]"))
                     {
                         jack2RingTapFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack2RingHoldFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack2RingHoldFunctionSECTIONNAME + "]"))
                     {
                         jack2RingHoldFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack3TipTapFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack3TipTapFunctionSECTIONNAME + "]"))
                     {
                         jack3TipTapFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack3TipHoldFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack3TipHoldFunctionSECTIONNAME + "]"))
                     {
                         jack3TipHoldFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack3RingTapFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack3RingTapFunctionSECTIONNAME + "]"))
                     {
                         jack3RingTapFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack3RingHoldFunctionSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack3RingHoldFunctionSECTIONNAME + "]"))
                     {
                         jack3RingHoldFunctionGETFILE = true;
                     }
-                    if (AllData[iii].Contains(footTapPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(footTapPresetSECTIONNAME + "]"))
                     {
                         footTapPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(footHoldPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(footHoldPresetSECTIONNAME + "]"))
                     {
                         footHoldPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack1TipTapPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack1TipTapPresetSECTIONNAME + "]"))
                     {
                         jack1TipTapPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack1TipHoldPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack1TipHoldPresetSECTIONNAME + "]"))
                     {
                         jack1TipHoldPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack1RingTapPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack1RingTapPresetSECTIONNAME + "]"))
                     {
                         jack1RingTapPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack1RingHoldPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack1RingHoldPresetSECTIONNAME + "]"))
                     {
                         jack1RingHoldPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack2TipTapPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack2TipTapPresetSECTIONNAME + "]"))
                     {
                         jack2TipTapPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack2TipHoldPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack2TipHoldPresetSECTIONNAME + "]"))
                     {
                         jack2TipHoldPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack2RingTapPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack2RingTapPresetSECTIONNAME + "]"))
                     {
                         jack2RingTapPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack2RingHoldPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack2RingHoldPresetSECTIONNAME + "]"))
                     {
                         jack2RingHoldPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack3TipTapPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack3TipTapPresetSECTIONNAME + "]"))
                     {
                         jack3TipTapPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack3TipHoldPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack3TipHoldPresetSECTIONNAME + "]"))
                     {
                         jack3TipHoldPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack3RingTapPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack3RingTapPresetSECTIONNAME + "]"))
                     {
                         jack3RingTapPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack3RingHoldPresetSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack3RingHoldPresetSECTIONNAME + "]"))
                     {
                         jack3RingHoldPresetGETFILE = true;
                     }
-                    if (AllData[iii].Contains(footTapStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(footTapStackSECTIONNAME + "]"))
                     {
                         footTapStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(footHoldStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(footHoldStackSECTIONNAME + "]"))
                     {
                         footHoldStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack1TipTapStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack1TipTapStackSECTIONNAME + "]"))
                     {
                         jack1TipTapStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack1TipHoldStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack1TipHoldStackSECTIONNAME + "]"))
                     {
                         jack1TipHoldStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack1RingTapStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack1RingTapStackSECTIONNAME + "]"))
                     {
                         jack1RingTapStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack1RingHoldStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack1RingHoldStackSECTIONNAME + "]"))
                     {
                         jack1RingHoldStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack2TipTapStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack2TipTapStackSECTIONNAME + "]"))
                     {
                         jack2TipTapStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack2TipHoldStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack2TipHoldStackSECTIONNAME + "]"))
                     {
                         jack2TipHoldStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack2RingTapStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack2RingTapStackSECTIONNAME + "]"))
                     {
                         jack2RingTapStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack2RingHoldStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack2RingHoldStackSECTIONNAME + "]"))
                     {
                         jack2RingHoldStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack3TipTapStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack3TipTapStackSECTIONNAME + "]"))
                     {
                         jack3TipTapStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack3TipHoldStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack3TipHoldStackSECTIONNAME + "]"))
                     {
                         jack3TipHoldStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack3RingTapStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack3RingTapStackSECTIONNAME + "]"))
                     {
                         jack3RingTapStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(jack3RingHoldStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(jack3RingHoldStackSECTIONNAME + "]"))
                     {
                         jack3RingHoldStackGETFILE = true;
                     }
-                    if (AllData[iii].Contains(globalSECTIONNAME + "]"))
+                    if (AllData[i].Contains(globalSECTIONNAME + "]"))
                     {
                         globalGETFILE = true;
                     }
-                    if (AllData[iii].Contains(expStackSECTIONNAME + "]"))
+                    if (AllData[i].Contains(expStackSECTIONNAME + "]"))
                     {
                         expStackGETFILE = true;
                     }
@@ -1032,11 +1032,11 @@ namespace quartzappwindows
                     StopMidiClocks = new List<int>();
                     StopRepeatingMessages = new List<int>();
                     MimicFootswitchs = new List<int>();
-                    for (int iii = 0; iii < test.Count; iii++)
+                    for (int i = 0; i < test.Count; i++)
                     {
-                        StopMidiClocks.Add(TurnByteIntoBit(test[iii], 7));
-                        StopRepeatingMessages.Add(TurnByteIntoBit(test[iii], 6));
-                        MimicFootswitchs.Add(TurnByteIntoBit(test[iii], 4));
+                        StopMidiClocks.Add(TurnByteIntoBit(test[i], 7));
+                        StopRepeatingMessages.Add(TurnByteIntoBit(test[i], 6));
+                        MimicFootswitchs.Add(TurnByteIntoBit(test[i], 4));
                     }
                 }
                 if (programChangesGETFILE == true)
@@ -2122,85 +2122,85 @@ namespace quartzappwindows
             StringBuilder builderStackMessages = new StringBuilder();
             StringBuilder builderStackValues = new StringBuilder();
 
-            for (int iii = 0; iii < 128; iii++)
+            for (int i = 0; i < 128; i++)
             {
-                builderStackChannels.Append(GetNumberReadyForSave(stackChannelSTATUS[iii], properByteLength));
-                builderStackMessages.Append(GetNumberReadyForSave(stackMessageSTATUS[iii], properByteLength));
-                builderStackValues.Append(GetNumberReadyForSave(stackValueSTATUS[iii], properByteLength));
+                builderStackChannels.Append(GetNumberReadyForSave(stackChannelSTATUS[i], properByteLength));
+                builderStackMessages.Append(GetNumberReadyForSave(stackMessageSTATUS[i], properByteLength));
+                builderStackValues.Append(GetNumberReadyForSave(stackValueSTATUS[i], properByteLength));
             }
 
             builderSetlist.Append(GetSetlistReadyForSave(mainViewModel.Setlist));
 
-            for (int iii = 0; iii < songViewModel.SongList.Count; iii++)
+            for (int i = 0; i < songViewModel.SongList.Count; i++)
             {
-                builderName.Append(GetNameReadyForSave(songViewModel.SongList[iii].FullName, properName));
-                builderTempo.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Tempo, properTempoLength));
-                builderFraction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Fraction, properFractionLength));
-                builderFontSize.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FontSize, properFontSizeLength));
-                builderBackgroundColour.Append(GetNumberReadyForSave(songViewModel.SongList[iii].BackgroundColour, properColourLength));
-                builderForegroundColour.Append(GetNumberReadyForSave(songViewModel.SongList[iii].ForegroundColour, properColourLength));
-                builderDivisionOne.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionOne, properDivisionLength));
-                builderDivisionTwo.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionTwo, properDivisionLength));
-                builderDivisionThree.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionThree, properDivisionLength));
-                builderDivisionFour.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionFour, properDivisionLength));
-                builderDivisionMidi.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionMidi, properDivisionLength));
-                builderNumPulsesOne.Append(GetNumberReadyForSave(convertOneToPulses(songViewModel.SongList[iii].JackOne, songViewModel.SongList[iii].JackOneStatic,
-                songViewModel.SongList[iii].JackOnePulses), properNumPulsesLength));
-                builderNumPulsesTwo.Append(GetNumberReadyForSave(convertTwoToPulses(songViewModel.SongList[iii].JackTwo, songViewModel.SongList[iii].JackTwoStatic,
-                songViewModel.SongList[iii].JackTwoPulses), properNumPulsesLength));
-                builderNumPulsesThree.Append(GetNumberReadyForSave(convertThreeToPulses(songViewModel.SongList[iii].JackThree, songViewModel.SongList[iii].JackThreeStatic,
-                songViewModel.SongList[iii].JackThreePulses), properNumPulsesLength));
-                builderNumPulsesFour.Append(GetNumberReadyForSave(convertFourToPulses(songViewModel.SongList[iii].JackFour, songViewModel.SongList[iii].JackFourStatic,
-                songViewModel.SongList[iii].JackFourPulses), properNumPulsesLength));
-                builderMidiStackReference.Append(GetNumberReadyForSave(songViewModel.SongList[iii].MidiStackReference, properMidiStackReferenceLength));
-                int test = TurnBitsIntoByte(songViewModel.SongList[iii].StopMidiClock, songViewModel.SongList[iii].StopRepeatingMessage, 0, songViewModel.SongList[iii].MimicFootswitch, 0, 0, 0, 0);
+                builderName.Append(GetNameReadyForSave(songViewModel.SongList[i].FullName, properName));
+                builderTempo.Append(GetNumberReadyForSave(songViewModel.SongList[i].Tempo, properTempoLength));
+                builderFraction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Fraction, properFractionLength));
+                builderFontSize.Append(GetNumberReadyForSave(songViewModel.SongList[i].FontSize, properFontSizeLength));
+                builderBackgroundColour.Append(GetNumberReadyForSave(songViewModel.SongList[i].BackgroundColour, properColourLength));
+                builderForegroundColour.Append(GetNumberReadyForSave(songViewModel.SongList[i].ForegroundColour, properColourLength));
+                builderDivisionOne.Append(GetNumberReadyForSave(songViewModel.SongList[i].DivisionOne, properDivisionLength));
+                builderDivisionTwo.Append(GetNumberReadyForSave(songViewModel.SongList[i].DivisionTwo, properDivisionLength));
+                builderDivisionThree.Append(GetNumberReadyForSave(songViewModel.SongList[i].DivisionThree, properDivisionLength));
+                builderDivisionFour.Append(GetNumberReadyForSave(songViewModel.SongList[i].DivisionFour, properDivisionLength));
+                builderDivisionMidi.Append(GetNumberReadyForSave(songViewModel.SongList[i].DivisionMidi, properDivisionLength));
+                builderNumPulsesOne.Append(GetNumberReadyForSave(convertOneToPulses(songViewModel.SongList[i].JackOne, songViewModel.SongList[i].JackOneStatic,
+                songViewModel.SongList[i].JackOnePulses), properNumPulsesLength));
+                builderNumPulsesTwo.Append(GetNumberReadyForSave(convertTwoToPulses(songViewModel.SongList[i].JackTwo, songViewModel.SongList[i].JackTwoStatic,
+                songViewModel.SongList[i].JackTwoPulses), properNumPulsesLength));
+                builderNumPulsesThree.Append(GetNumberReadyForSave(convertThreeToPulses(songViewModel.SongList[i].JackThree, songViewModel.SongList[i].JackThreeStatic,
+                songViewModel.SongList[i].JackThreePulses), properNumPulsesLength));
+                builderNumPulsesFour.Append(GetNumberReadyForSave(convertFourToPulses(songViewModel.SongList[i].JackFour, songViewModel.SongList[i].JackFourStatic,
+                songViewModel.SongList[i].JackFourPulses), properNumPulsesLength));
+                builderMidiStackReference.Append(GetNumberReadyForSave(songViewModel.SongList[i].MidiStackReference, properMidiStackReferenceLength));
+                int test = TurnBitsIntoByte(songViewModel.SongList[i].StopMidiClock, songViewModel.SongList[i].StopRepeatingMessage, 0, songViewModel.SongList[i].MimicFootswitch, 0, 0, 0, 0);
                 builderPresetOptions.Append(GetNumberReadyForSave(test, properByteLength));
-                builderProgramChanges.Append(GetNumberReadyForSave(songViewModel.SongList[iii].ProgramChange, properByteLength));
-                builderBankChanges.Append(GetNumberReadyForSave(songViewModel.SongList[iii].BankChange, properByteLength));
+                builderProgramChanges.Append(GetNumberReadyForSave(songViewModel.SongList[i].ProgramChange, properByteLength));
+                builderBankChanges.Append(GetNumberReadyForSave(songViewModel.SongList[i].BankChange, properByteLength));
                 //done ones up top
-                builderFootTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootTAPFunction, properFootFunctionLength));
-                builderFootHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootHOLDFunction, properFootFunctionLength));
-                builderJack1TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipTAPFunction, properFootFunctionLength));
-                builderJack1TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipHOLDFunction, properFootFunctionLength));
-                builderJack1RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingTAPFunction, properFootFunctionLength));
-                builderJack1RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingHOLDFunction, properFootFunctionLength));
-                builderJack2TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipTAPFunction, properFootFunctionLength));
-                builderJack2TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipHOLDFunction, properFootFunctionLength));
-                builderJack2RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingTAPFunction, properFootFunctionLength));
-                builderJack2RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingHOLDFunction, properFootFunctionLength));
-                builderJack3TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipTAPFunction, properFootFunctionLength));
-                builderJack3TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipHOLDFunction, properFootFunctionLength));
-                builderJack3RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingTAPFunction, properFootFunctionLength));
-                builderJack3RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingHOLDFunction, properFootFunctionLength));
-                builderFootTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootTAPPreset, properFootPresetLength));
-                builderFootHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootHOLDPreset, properFootPresetLength));
-                builderJack1TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipTAPPreset, properFootPresetLength));
-                builderJack1TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipHOLDPreset, properFootPresetLength));
-                builderJack1RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingTAPPreset, properFootPresetLength));
-                builderJack1RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingHOLDPreset, properFootPresetLength));
-                builderJack2TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipTAPPreset, properFootPresetLength));
-                builderJack2TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipHOLDPreset, properFootPresetLength));
-                builderJack2RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingTAPPreset, properFootPresetLength));
-                builderJack2RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingHOLDPreset, properFootPresetLength));
-                builderJack3TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipTAPPreset, properFootPresetLength));
-                builderJack3TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipHOLDPreset, properFootPresetLength));
-                builderJack3RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingTAPPreset, properFootPresetLength));
-                builderJack3RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingHOLDPreset, properFootPresetLength));
-                builderFootTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootTAPStack, properFootStackLength));
-                builderFootHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootHOLDStack, properFootStackLength));
-                builderJack1TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipTAPStack, properFootStackLength));
-                builderJack1TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipHOLDStack, properFootStackLength));
-                builderJack1RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingTAPStack, properFootStackLength));
-                builderJack1RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingHOLDStack, properFootStackLength));
-                builderJack2TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipTAPStack, properFootStackLength));
-                builderJack2TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipHOLDStack, properFootStackLength));
-                builderJack2RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingTAPStack, properFootStackLength));
-                builderJack2RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingHOLDStack, properFootStackLength));
-                builderJack3TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipTAPStack, properFootStackLength));
-                builderJack3TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipHOLDStack, properFootStackLength));
-                builderJack3RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingTAPStack, properFootStackLength));
-                builderJack3RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingHOLDStack, properFootStackLength));
-                builderExpStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].ExpStack + 1, properByteLength));
+                builderFootTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootTAPFunction, properFootFunctionLength));
+                builderFootHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootHOLDFunction, properFootFunctionLength));
+                builderJack1TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1TipTAPFunction, properFootFunctionLength));
+                builderJack1TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1TipHOLDFunction, properFootFunctionLength));
+                builderJack1RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1RingTAPFunction, properFootFunctionLength));
+                builderJack1RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1RingHOLDFunction, properFootFunctionLength));
+                builderJack2TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2TipTAPFunction, properFootFunctionLength));
+                builderJack2TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2TipHOLDFunction, properFootFunctionLength));
+                builderJack2RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2RingTAPFunction, properFootFunctionLength));
+                builderJack2RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2RingHOLDFunction, properFootFunctionLength));
+                builderJack3TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3TipTAPFunction, properFootFunctionLength));
+                builderJack3TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3TipHOLDFunction, properFootFunctionLength));
+                builderJack3RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3RingTAPFunction, properFootFunctionLength));
+                builderJack3RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3RingHOLDFunction, properFootFunctionLength));
+                builderFootTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootTAPPreset, properFootPresetLength));
+                builderFootHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootHOLDPreset, properFootPresetLength));
+                builderJack1TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1TipTAPPreset, properFootPresetLength));
+                builderJack1TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1TipHOLDPreset, properFootPresetLength));
+                builderJack1RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1RingTAPPreset, properFootPresetLength));
+                builderJack1RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1RingHOLDPreset, properFootPresetLength));
+                builderJack2TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2TipTAPPreset, properFootPresetLength));
+                builderJack2TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2TipHOLDPreset, properFootPresetLength));
+                builderJack2RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2RingTAPPreset, properFootPresetLength));
+                builderJack2RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2RingHOLDPreset, properFootPresetLength));
+                builderJack3TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3TipTAPPreset, properFootPresetLength));
+                builderJack3TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3TipHOLDPreset, properFootPresetLength));
+                builderJack3RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3RingTAPPreset, properFootPresetLength));
+                builderJack3RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3RingHOLDPreset, properFootPresetLength));
+                builderFootTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootTAPStack, properFootStackLength));
+                builderFootHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootHOLDStack, properFootStackLength));
+                builderJack1TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1TipTAPStack, properFootStackLength));
+                builderJack1TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1TipHOLDStack, properFootStackLength));
+                builderJack1RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1RingTAPStack, properFootStackLength));
+                builderJack1RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1RingHOLDStack, properFootStackLength));
+                builderJack2TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2TipTAPStack, properFootStackLength));
+                builderJack2TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2TipHOLDStack, properFootStackLength));
+                builderJack2RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2RingTAPStack, properFootStackLength));
+                builderJack2RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2RingHOLDStack, properFootStackLength));
+                builderJack3TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3TipTAPStack, properFootStackLength));
+                builderJack3TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3TipHOLDStack, properFootStackLength));
+                builderJack3RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3RingTAPStack, properFootStackLength));
+                builderJack3RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3RingHOLDStack, properFootStackLength));
+                builderExpStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].ExpStack + 1, properByteLength));
             }
 
             
@@ -2285,18 +2285,18 @@ namespace quartzappwindows
             StringBuilder libraryMessages = new StringBuilder();
             StringBuilder libraryValues = new StringBuilder();
 
-            for (int iii = 0; iii < midiStackViewModel.MidiStackList.Count; iii++)
+            for (int i = 0; i < midiStackViewModel.MidiStackList.Count; i++)
             {
-                midiStackNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[iii].Name, properMidiStackName));
-                for (int jjj = 0; jjj < 10; jjj++)
+                midiStackNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[i].Name, properMidiStackName));
+                for (int j = 0; j < 10; j++)
                 {
-                    int test = GetChannelReadyToSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Channel, 
-                        midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Type);
-                    midiStackMessageNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Name, properMidiStackMessageName));
+                    int test = GetChannelReadyToSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Channel, 
+                        midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Type);
+                    midiStackMessageNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Name, properMidiStackMessageName));
                     
                     midiStackMessageChannels.Append(GetNumberReadyForSave(test, properByteLength));
-                    midiStackMessageMessages.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Message, properByteLength));
-                    midiStackMessageValues.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Value, properByteLength));
+                    midiStackMessageMessages.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Message, properByteLength));
+                    midiStackMessageValues.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Value, properByteLength));
                 }
             }
 
@@ -2306,14 +2306,14 @@ namespace quartzappwindows
             string stackMessageMessages = BuildSection(midiStackMessageMessages.ToString(), midiStackMessageMessageSECTIONNAME);
             string stackMessageValues = BuildSection(midiStackMessageValues.ToString(), midiStackMessageValueSECTIONNAME);
 
-            for (int iii = 0; iii < midiStackViewModel.MidiMessageLibrary.Count; iii++)
+            for (int i = 0; i < midiStackViewModel.MidiMessageLibrary.Count; i++)
             {
-                libraryManufacturers.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Manufacturer, properLibraryName));
-                libraryDevices.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Device, properLibraryName));
-                libraryActions.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Action, properLibraryName));
-                libraryTypes.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Type, properLibraryTypeLength));
-                libraryMessages.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Message, properByteLength));
-                libraryValues.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Value, properByteLength));
+                libraryManufacturers.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[i].Manufacturer, properLibraryName));
+                libraryDevices.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[i].Device, properLibraryName));
+                libraryActions.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[i].Action, properLibraryName));
+                libraryTypes.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[i].Type, properLibraryTypeLength));
+                libraryMessages.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[i].Message, properByteLength));
+                libraryValues.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[i].Value, properByteLength));
             }
 
             string libraryManufacturer = BuildSection(libraryManufacturers.ToString(), libraryManufacturerSECTIONNAME);
@@ -2424,14 +2424,14 @@ namespace quartzappwindows
             StringBuilder libraryMessages = new StringBuilder();
             StringBuilder libraryValues = new StringBuilder();
 
-            for (int iii = 0; iii < midiStackViewModel.MidiMessageLibrary.Count; iii++)
+            for (int i = 0; i < midiStackViewModel.MidiMessageLibrary.Count; i++)
             {
-                libraryManufacturers.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Manufacturer, properLibraryName));
-                libraryDevices.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Device, properLibraryName));
-                libraryActions.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Action, properLibraryName));
-                libraryTypes.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Type, properLibraryTypeLength));
-                libraryMessages.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Message, properByteLength));
-                libraryValues.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[iii].Value, properByteLength));
+                libraryManufacturers.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[i].Manufacturer, properLibraryName));
+                libraryDevices.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[i].Device, properLibraryName));
+                libraryActions.Append(GetNameReadyForSave(midiStackViewModel.MidiMessageLibrary[i].Action, properLibraryName));
+                libraryTypes.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[i].Type, properLibraryTypeLength));
+                libraryMessages.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[i].Message, properByteLength));
+                libraryValues.Append(GetNumberReadyForSave(midiStackViewModel.MidiMessageLibrary[i].Value, properByteLength));
             }
 
             string libraryManufacturer = BuildSection(libraryManufacturers.ToString(), libraryManufacturerSECTIONNAME);
@@ -2458,13 +2458,13 @@ namespace quartzappwindows
 
             StringBuilder midiStackNames = new StringBuilder();
             StringBuilder midiStackMessageNames = new StringBuilder();
-            for (int iii = 0; iii < midiStackViewModel.MidiStackList.Count; iii++)
+            for (int i = 0; i < midiStackViewModel.MidiStackList.Count; i++)
             {
-                midiStackNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[iii].Name, properMidiStackName));
-                for (int jjj = 0; jjj < 10; jjj++)
+                midiStackNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[i].Name, properMidiStackName));
+                for (int j = 0; j < 10; j++)
                 {
-                    int test = GetChannelReadyToSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Channel, midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Type);
-                    midiStackMessageNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Name, properMidiStackMessageName));
+                    int test = GetChannelReadyToSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Channel, midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Type);
+                    midiStackMessageNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Name, properMidiStackMessageName));
                 }
             }
 
@@ -2555,84 +2555,84 @@ namespace quartzappwindows
             StringBuilder builderStackMessages = new StringBuilder();
             StringBuilder builderStackValues = new StringBuilder();
 
-            for (int iii = 0; iii < 128; iii++)
+            for (int i = 0; i < 128; i++)
             {
-                builderStackChannels.Append(GetNumberReadyForSave(stackChannelSTATUS[iii], properByteLength));
-                builderStackMessages.Append(GetNumberReadyForSave(stackMessageSTATUS[iii], properByteLength));
-                builderStackValues.Append(GetNumberReadyForSave(stackValueSTATUS[iii], properByteLength));
+                builderStackChannels.Append(GetNumberReadyForSave(stackChannelSTATUS[i], properByteLength));
+                builderStackMessages.Append(GetNumberReadyForSave(stackMessageSTATUS[i], properByteLength));
+                builderStackValues.Append(GetNumberReadyForSave(stackValueSTATUS[i], properByteLength));
             }
 
             builderSetlist.Append(GetSetlistReadyForSave(mainViewModel.Setlist));
 
-            for (int iii = 0; iii < songViewModel.SongList.Count; iii++)
+            for (int i = 0; i < songViewModel.SongList.Count; i++)
             {
-                builderName.Append(GetNameReadyForSave(songViewModel.SongList[iii].FullName, properName));
-                builderTempo.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Tempo, properTempoLength));
-                builderFraction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Fraction, properFractionLength));
-                builderFontSize.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FontSize, properFontSizeLength));
-                builderBackgroundColour.Append(GetNumberReadyForSave(songViewModel.SongList[iii].BackgroundColour, properColourLength));
-                builderForegroundColour.Append(GetNumberReadyForSave(songViewModel.SongList[iii].ForegroundColour, properColourLength));
-                builderDivisionOne.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionOne, properDivisionLength));
-                builderDivisionTwo.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionTwo, properDivisionLength));
-                builderDivisionThree.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionThree, properDivisionLength));
-                builderDivisionFour.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionFour, properDivisionLength));
-                builderDivisionMidi.Append(GetNumberReadyForSave(songViewModel.SongList[iii].DivisionMidi, properDivisionLength));
-                builderNumPulsesOne.Append(GetNumberReadyForSave(convertOneToPulses(songViewModel.SongList[iii].JackOne, songViewModel.SongList[iii].JackOneStatic,
-                songViewModel.SongList[iii].JackOnePulses), properNumPulsesLength));
-                builderNumPulsesTwo.Append(GetNumberReadyForSave(convertTwoToPulses(songViewModel.SongList[iii].JackTwo, songViewModel.SongList[iii].JackTwoStatic,
-                songViewModel.SongList[iii].JackTwoPulses), properNumPulsesLength));
-                builderNumPulsesThree.Append(GetNumberReadyForSave(convertThreeToPulses(songViewModel.SongList[iii].JackThree, songViewModel.SongList[iii].JackThreeStatic,
-                songViewModel.SongList[iii].JackThreePulses), properNumPulsesLength));
-                builderNumPulsesFour.Append(GetNumberReadyForSave(convertFourToPulses(songViewModel.SongList[iii].JackFour, songViewModel.SongList[iii].JackFourStatic,
-                songViewModel.SongList[iii].JackFourPulses), properNumPulsesLength));
-                builderMidiStackReference.Append(GetNumberReadyForSave(songViewModel.SongList[iii].MidiStackReference, properMidiStackReferenceLength));
-                int test = TurnBitsIntoByte(songViewModel.SongList[iii].StopMidiClock, songViewModel.SongList[iii].StopRepeatingMessage, 0, songViewModel.SongList[iii].MimicFootswitch, 0, 0, 0, 0);
+                builderName.Append(GetNameReadyForSave(songViewModel.SongList[i].FullName, properName));
+                builderTempo.Append(GetNumberReadyForSave(songViewModel.SongList[i].Tempo, properTempoLength));
+                builderFraction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Fraction, properFractionLength));
+                builderFontSize.Append(GetNumberReadyForSave(songViewModel.SongList[i].FontSize, properFontSizeLength));
+                builderBackgroundColour.Append(GetNumberReadyForSave(songViewModel.SongList[i].BackgroundColour, properColourLength));
+                builderForegroundColour.Append(GetNumberReadyForSave(songViewModel.SongList[i].ForegroundColour, properColourLength));
+                builderDivisionOne.Append(GetNumberReadyForSave(songViewModel.SongList[i].DivisionOne, properDivisionLength));
+                builderDivisionTwo.Append(GetNumberReadyForSave(songViewModel.SongList[i].DivisionTwo, properDivisionLength));
+                builderDivisionThree.Append(GetNumberReadyForSave(songViewModel.SongList[i].DivisionThree, properDivisionLength));
+                builderDivisionFour.Append(GetNumberReadyForSave(songViewModel.SongList[i].DivisionFour, properDivisionLength));
+                builderDivisionMidi.Append(GetNumberReadyForSave(songViewModel.SongList[i].DivisionMidi, properDivisionLength));
+                builderNumPulsesOne.Append(GetNumberReadyForSave(convertOneToPulses(songViewModel.SongList[i].JackOne, songViewModel.SongList[i].JackOneStatic,
+                songViewModel.SongList[i].JackOnePulses), properNumPulsesLength));
+                builderNumPulsesTwo.Append(GetNumberReadyForSave(convertTwoToPulses(songViewModel.SongList[i].JackTwo, songViewModel.SongList[i].JackTwoStatic,
+                songViewModel.SongList[i].JackTwoPulses), properNumPulsesLength));
+                builderNumPulsesThree.Append(GetNumberReadyForSave(convertThreeToPulses(songViewModel.SongList[i].JackThree, songViewModel.SongList[i].JackThreeStatic,
+                songViewModel.SongList[i].JackThreePulses), properNumPulsesLength));
+                builderNumPulsesFour.Append(GetNumberReadyForSave(convertFourToPulses(songViewModel.SongList[i].JackFour, songViewModel.SongList[i].JackFourStatic,
+                songViewModel.SongList[i].JackFourPulses), properNumPulsesLength));
+                builderMidiStackReference.Append(GetNumberReadyForSave(songViewModel.SongList[i].MidiStackReference, properMidiStackReferenceLength));
+                int test = TurnBitsIntoByte(songViewModel.SongList[i].StopMidiClock, songViewModel.SongList[i].StopRepeatingMessage, 0, songViewModel.SongList[i].MimicFootswitch, 0, 0, 0, 0);
                 builderPresetOptions.Append(GetNumberReadyForSave(test, properByteLength));
-                builderProgramChanges.Append(GetNumberReadyForSave(songViewModel.SongList[iii].ProgramChange, properByteLength));
-                builderBankChanges.Append(GetNumberReadyForSave(songViewModel.SongList[iii].BankChange, properByteLength));
-                builderFootTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootTAPFunction, properFootFunctionLength));
-                builderFootHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootHOLDFunction, properFootFunctionLength));
-                builderJack1TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipTAPFunction, properFootFunctionLength));
-                builderJack1TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipHOLDFunction, properFootFunctionLength));
-                builderJack1RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingTAPFunction, properFootFunctionLength));
-                builderJack1RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingHOLDFunction, properFootFunctionLength));
-                builderJack2TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipTAPFunction, properFootFunctionLength));
-                builderJack2TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipHOLDFunction, properFootFunctionLength));
-                builderJack2RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingTAPFunction, properFootFunctionLength));
-                builderJack2RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingHOLDFunction, properFootFunctionLength));
-                builderJack3TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipTAPFunction, properFootFunctionLength));
-                builderJack3TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipHOLDFunction, properFootFunctionLength));
-                builderJack3RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingTAPFunction, properFootFunctionLength));
-                builderJack3RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingHOLDFunction, properFootFunctionLength));
-                builderFootTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootTAPPreset, properFootPresetLength));
-                builderFootHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootHOLDPreset, properFootPresetLength));
-                builderJack1TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipTAPPreset, properFootPresetLength));
-                builderJack1TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipHOLDPreset, properFootPresetLength));
-                builderJack1RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingTAPPreset, properFootPresetLength));
-                builderJack1RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingHOLDPreset, properFootPresetLength));
-                builderJack2TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipTAPPreset, properFootPresetLength));
-                builderJack2TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipHOLDPreset, properFootPresetLength));
-                builderJack2RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingTAPPreset, properFootPresetLength));
-                builderJack2RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingHOLDPreset, properFootPresetLength));
-                builderJack3TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipTAPPreset, properFootPresetLength));
-                builderJack3TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipHOLDPreset, properFootPresetLength));
-                builderJack3RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingTAPPreset, properFootPresetLength));
-                builderJack3RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingHOLDPreset, properFootPresetLength));
-                builderFootTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootTAPStack, properFootStackLength));
-                builderFootHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].FootHOLDStack, properFootStackLength));
-                builderJack1TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipTAPStack, properFootStackLength));
-                builderJack1TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1TipHOLDStack, properFootStackLength));
-                builderJack1RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingTAPStack, properFootStackLength));
-                builderJack1RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack1RingHOLDStack, properFootStackLength));
-                builderJack2TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipTAPStack, properFootStackLength));
-                builderJack2TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2TipHOLDStack, properFootStackLength));
-                builderJack2RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingTAPStack, properFootStackLength));
-                builderJack2RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack2RingHOLDStack, properFootStackLength));
-                builderJack3TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipTAPStack, properFootStackLength));
-                builderJack3TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3TipHOLDStack, properFootStackLength));
-                builderJack3RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingTAPStack, properFootStackLength));
-                builderJack3RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].Jack3RingHOLDStack, properFootStackLength));
-                builderExpStack.Append(GetNumberReadyForSave(songViewModel.SongList[iii].ExpStack + 1, properByteLength));
+                builderProgramChanges.Append(GetNumberReadyForSave(songViewModel.SongList[i].ProgramChange, properByteLength));
+                builderBankChanges.Append(GetNumberReadyForSave(songViewModel.SongList[i].BankChange, properByteLength));
+                builderFootTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootTAPFunction, properFootFunctionLength));
+                builderFootHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootHOLDFunction, properFootFunctionLength));
+                builderJack1TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1TipTAPFunction, properFootFunctionLength));
+                builderJack1TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1TipHOLDFunction, properFootFunctionLength));
+                builderJack1RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1RingTAPFunction, properFootFunctionLength));
+                builderJack1RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1RingHOLDFunction, properFootFunctionLength));
+                builderJack2TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2TipTAPFunction, properFootFunctionLength));
+                builderJack2TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2TipHOLDFunction, properFootFunctionLength));
+                builderJack2RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2RingTAPFunction, properFootFunctionLength));
+                builderJack2RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2RingHOLDFunction, properFootFunctionLength));
+                builderJack3TipTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3TipTAPFunction, properFootFunctionLength));
+                builderJack3TipHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3TipHOLDFunction, properFootFunctionLength));
+                builderJack3RingTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3RingTAPFunction, properFootFunctionLength));
+                builderJack3RingHoldFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3RingHOLDFunction, properFootFunctionLength));
+                builderFootTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootTAPPreset, properFootPresetLength));
+                builderFootHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootHOLDPreset, properFootPresetLength));
+                builderJack1TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1TipTAPPreset, properFootPresetLength));
+                builderJack1TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1TipHOLDPreset, properFootPresetLength));
+                builderJack1RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1RingTAPPreset, properFootPresetLength));
+                builderJack1RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1RingHOLDPreset, properFootPresetLength));
+                builderJack2TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2TipTAPPreset, properFootPresetLength));
+                builderJack2TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2TipHOLDPreset, properFootPresetLength));
+                builderJack2RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2RingTAPPreset, properFootPresetLength));
+                builderJack2RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2RingHOLDPreset, properFootPresetLength));
+                builderJack3TipTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3TipTAPPreset, properFootPresetLength));
+                builderJack3TipHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3TipHOLDPreset, properFootPresetLength));
+                builderJack3RingTapPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3RingTAPPreset, properFootPresetLength));
+                builderJack3RingHoldPreset.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3RingHOLDPreset, properFootPresetLength));
+                builderFootTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootTAPStack, properFootStackLength));
+                builderFootHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootHOLDStack, properFootStackLength));
+                builderJack1TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1TipTAPStack, properFootStackLength));
+                builderJack1TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1TipHOLDStack, properFootStackLength));
+                builderJack1RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1RingTAPStack, properFootStackLength));
+                builderJack1RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack1RingHOLDStack, properFootStackLength));
+                builderJack2TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2TipTAPStack, properFootStackLength));
+                builderJack2TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2TipHOLDStack, properFootStackLength));
+                builderJack2RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2RingTAPStack, properFootStackLength));
+                builderJack2RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack2RingHOLDStack, properFootStackLength));
+                builderJack3TipTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3TipTAPStack, properFootStackLength));
+                builderJack3TipHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3TipHOLDStack, properFootStackLength));
+                builderJack3RingTapStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3RingTAPStack, properFootStackLength));
+                builderJack3RingHoldStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].Jack3RingHOLDStack, properFootStackLength));
+                builderExpStack.Append(GetNumberReadyForSave(songViewModel.SongList[i].ExpStack + 1, properByteLength));
             }
 
             string songNames = "";
@@ -2964,14 +2964,14 @@ namespace quartzappwindows
             //stack data
             if (midiStackMessageChannelTOSEND)
             {
-                for (int iii = 0; iii < 128; iii++)
+                for (int i = 0; i < 128; i++)
                 {
-                    if (stackChannelTOSEND[iii])
+                    if (stackChannelTOSEND[i])
                     {
-                        builderStackChannel.Append(GetNumberReadyForSave(iii, properByteLength));
-                        for (int jjj = 0; jjj < 10; jjj++)
+                        builderStackChannel.Append(GetNumberReadyForSave(i, properByteLength));
+                        for (int j = 0; j < 10; j++)
                         {
-                            int test = GetChannelReadyToSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Channel, midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Type);
+                            int test = GetChannelReadyToSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Channel, midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Type);
                             builderStackChannel.Append(GetNumberReadyForSave(test, properByteLength));
                         }
                     }
@@ -2982,14 +2982,14 @@ namespace quartzappwindows
             StringBuilder builderStackMessage = new StringBuilder();
             if (midiStackMessageMessageTOSEND)
             {
-                for (int iii = 0; iii < 128; iii++)
+                for (int i = 0; i < 128; i++)
                 {
-                    if (stackMessageTOSEND[iii])
+                    if (stackMessageTOSEND[i])
                     {
-                        builderStackMessage.Append(GetNumberReadyForSave(iii, properByteLength));
-                        for (int jjj = 0; jjj < 10; jjj++)
+                        builderStackMessage.Append(GetNumberReadyForSave(i, properByteLength));
+                        for (int j = 0; j < 10; j++)
                         {
-                            builderStackMessage.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Message, properByteLength));
+                            builderStackMessage.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Message, properByteLength));
                         }
                     }
                 }
@@ -2998,14 +2998,14 @@ namespace quartzappwindows
             StringBuilder builderStackValue = new StringBuilder();
             if (midiStackMessageValueTOSEND)
             {
-                for (int iii = 0; iii < 128; iii++)
+                for (int i = 0; i < 128; i++)
                 {
-                    if (stackValueTOSEND[iii])
+                    if (stackValueTOSEND[i])
                     {
-                        builderStackValue.Append(GetNumberReadyForSave(iii, properByteLength));
-                        for (int jjj = 0; jjj < 10; jjj++)
+                        builderStackValue.Append(GetNumberReadyForSave(i, properByteLength));
+                        for (int j = 0; j < 10; j++)
                         {
-                            builderStackValue.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[iii].MidiStackMessageList[jjj].Value, properByteLength));
+                            builderStackValue.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Value, properByteLength));
                         }
                     }
                 }
@@ -3208,11 +3208,11 @@ namespace quartzappwindows
         {
             StringBuilder string0 = new StringBuilder();
             int test = setlist.Count;
-            for (int iii = 0; iii < 128; iii++)
+            for (int i = 0; i < 128; i++)
             {
-                if (iii < test)
+                if (i < test)
                 {
-                    string0.Append(GetNumberReadyForSave(setlist[iii].Id, properSetlistLength));
+                    string0.Append(GetNumberReadyForSave(setlist[i].Id, properSetlistLength));
                 }
                 else
                 {
@@ -3244,7 +3244,7 @@ namespace quartzappwindows
         {
             List<string> returnedData = new List<string>();
             IEnumerable<string> chunks = Split(data, chunkSize);
-            int iii = 1;
+            int i = 1;
             foreach (string chunk in chunks)
             {
                 if (gettingString)
@@ -3255,7 +3255,7 @@ namespace quartzappwindows
                 {
                     returnedData.Add(chunk);
                 }
-                iii++;
+                i++;
             }
             return returnedData;
         }
@@ -3347,9 +3347,9 @@ namespace quartzappwindows
         public static bool NameIsEmpty(string name)
         {
             bool result = true;
-            for (int iii = 0; iii < name.Length; iii++)
+            for (int i = 0; i < name.Length; i++)
             {
-                if (name[iii] != '`')
+                if (name[i] != '`')
                 {
                     result = false;
                 }
@@ -3428,7 +3428,7 @@ namespace quartzappwindows
             string numString = numberToClean.ToString();
 
             int amountZeroes = desiredLength - numString.Length;
-            for (int iii = 0; iii < amountZeroes; iii++)
+            for (int i = 0; i < amountZeroes; i++)
             {
                 numString = "0" + numString;
             }
