@@ -1028,15 +1028,15 @@ namespace quartzappwindows
                 }
                 if (presetOptionsGETFILE == true)
                 {
-                    List<int> test = GetDataFromFile(presetOptionsSECTIONNAME, AllData).Select(int.Parse).ToList();
+                    List<int> presetOptions = GetDataFromFile(presetOptionsSECTIONNAME, AllData).Select(int.Parse).ToList();
                     StopMidiClocks = new List<int>();
                     StopRepeatingMessages = new List<int>();
                     MimicFootswitchs = new List<int>();
-                    for (int i = 0; i < test.Count; i++)
+                    for (int i = 0; i < presetOptions.Count; i++)
                     {
-                        StopMidiClocks.Add(TurnByteIntoBit(test[i], 7));
-                        StopRepeatingMessages.Add(TurnByteIntoBit(test[i], 6));
-                        MimicFootswitchs.Add(TurnByteIntoBit(test[i], 4));
+                        StopMidiClocks.Add(TurnByteIntoBit(presetOptions[i], 7));
+                        StopRepeatingMessages.Add(TurnByteIntoBit(presetOptions[i], 6));
+                        MimicFootswitchs.Add(TurnByteIntoBit(presetOptions[i], 4));
                     }
                 }
                 if (programChangesGETFILE == true)
@@ -1225,21 +1225,21 @@ namespace quartzappwindows
                 {
                     Global = GetFullLineFromData(globalSECTIONNAME, AllData);
 
-                    int test = int.Parse(Global.Substring(0, 3));
-                    SendMidiClock = TurnByteIntoBit(test, 7);
-                    ReceiveMidiClock = TurnByteIntoBit(test, 6);
-                    SendProgramChanges = TurnByteIntoBit(test, 5);
-                    MidiThru = TurnByteIntoBit(test, 4);
+                    int globalByte = int.Parse(Global.Substring(0, 3));
+                    SendMidiClock = TurnByteIntoBit(globalByte, 7);
+                    ReceiveMidiClock = TurnByteIntoBit(globalByte, 6);
+                    SendProgramChanges = TurnByteIntoBit(globalByte, 5);
+                    MidiThru = TurnByteIntoBit(globalByte, 4);
 
-                    test = int.Parse(Global.Substring(3, 3));
-                    DisplayInMillis = TurnByteIntoBit(test, 7);
-                    RecallOnce = TurnByteIntoBit(test, 6);
-                    RecallSetlist = TurnByteIntoBit(test, 5);
-                    DiamondMod = TurnByteIntoBit(test, 4);
-                    GlobalTempo = TurnByteIntoBit(test, 3);
-                    StopMidiClockThru = TurnByteIntoBit(test, 2);
-                    DisplayNameOnly = TurnByteIntoBit(test, 1);
-                    MetroEnabled = TurnByteIntoBit(test, 0);
+                    globalByte = int.Parse(Global.Substring(3, 3));
+                    DisplayInMillis = TurnByteIntoBit(globalByte, 7);
+                    RecallOnce = TurnByteIntoBit(globalByte, 6);
+                    RecallSetlist = TurnByteIntoBit(globalByte, 5);
+                    DiamondMod = TurnByteIntoBit(globalByte, 4);
+                    GlobalTempo = TurnByteIntoBit(globalByte, 3);
+                    StopMidiClockThru = TurnByteIntoBit(globalByte, 2);
+                    DisplayNameOnly = TurnByteIntoBit(globalByte, 1);
+                    MetroEnabled = TurnByteIntoBit(globalByte, 0);
 
                     MidiChannelIn = int.Parse(Global.Substring(6, 2));
                     MidiChannelOut = int.Parse(Global.Substring(8, 2));
@@ -1425,9 +1425,9 @@ namespace quartzappwindows
                     && globalGETFILE == false && expStackGETFILE == false)
                 {
 
-                    MessageBoxResult IsLegacy = MessageBox.Show("The session you are trying to load is not fully supported\nIf this is a session from the Chrome App,\nonly names, tempos, and colours will be loaded.", "Opening", MessageBoxButton.OKCancel);
+                    MessageBoxResult result = MessageBox.Show("The session you are trying to load is not fully supported\nIf this is a session from the Chrome App,\nonly names, tempos, and colours will be loaded.", "Opening", MessageBoxButton.OKCancel);
 
-                    switch (IsLegacy)
+                    switch (result)
                     {
                         case MessageBoxResult.OK:
                             if (AllData.Length == 0 || AllData[0].Length < 4736)
@@ -1435,19 +1435,19 @@ namespace quartzappwindows
                                 MessageBox.Show("The session could not be loaded");
                                 break;
                             }
-                            string testName = AllData[0].Substring(0, 3840);
+                            string nameData = AllData[0].Substring(0, 3840);
                             nameGETFILE = true;
-                            SongNames = GetDataFromLine(testName, properName.Length, true);
+                            SongNames = GetDataFromLine(nameData, properName.Length, true);
 
-                            string testTempo = AllData[0].Substring(3840, 384);
+                            string tempoData = AllData[0].Substring(3840, 384);
                             tempoGETFILE = true;
-                            SongTempos = GetDataFromLine(testTempo, properTempoLength, false).Select(int.Parse).ToList();
-                            string testFC = AllData[0].Substring(4224, 256);
+                            SongTempos = GetDataFromLine(tempoData, properTempoLength, false).Select(int.Parse).ToList();
+                            string foregroundColourData = AllData[0].Substring(4224, 256);
                             foregroundColourGETFILE = true;
-                            ForegroundColours = GetDataFromLine(testFC, properColourLength, false).Select(int.Parse).ToList();
-                            string testBC = AllData[0].Substring(4480, 256);
+                            ForegroundColours = GetDataFromLine(foregroundColourData, properColourLength, false).Select(int.Parse).ToList();
+                            string backgroundColourData = AllData[0].Substring(4480, 256);
                             backgroundColourGETFILE = true;
-                            BackgroundColours = GetDataFromLine(testBC, properColourLength, false).Select(int.Parse).ToList();
+                            BackgroundColours = GetDataFromLine(backgroundColourData, properColourLength, false).Select(int.Parse).ToList();
                             for (int x = 0; x < BackgroundColours.Count; x++)
                             {
                                 BackgroundColours[x] = BackgroundColours[x] - 1;
@@ -1819,8 +1819,8 @@ namespace quartzappwindows
                 sizeOfStructureChunks = properByteLength;
             }
 
-            string word = GetFullLineFromData(sectionToFind, fileLines);
-            return GetDataFromLine(word, sizeOfStructureChunks, isString);
+            string line = GetFullLineFromData(sectionToFind, fileLines);
+            return GetDataFromLine(line, sizeOfStructureChunks, isString);
         }
 
         public static string BuildSectionStatusToSave()
@@ -1896,13 +1896,13 @@ namespace quartzappwindows
         public static string BuildMenuToSave(MenuViewModel menuViewModel)
         {
             StringBuilder global = new StringBuilder();
-            int test = TurnBitsIntoByte(menuViewModel.GlobalMenu.SendMidiClock, menuViewModel.GlobalMenu.ReceiveMidiClock, menuViewModel.GlobalMenu.SendProgramChanges,
+            int globalByte = TurnBitsIntoByte(menuViewModel.GlobalMenu.SendMidiClock, menuViewModel.GlobalMenu.ReceiveMidiClock, menuViewModel.GlobalMenu.SendProgramChanges,
                 menuViewModel.GlobalMenu.MidiThru, 0, 0, 0, 0);
-            global.Append(GetNumberReadyForSave(test, 3));
-            test = TurnBitsIntoByte(menuViewModel.GlobalMenu.DisplayInMillis, menuViewModel.GlobalMenu.RecallOnce, menuViewModel.GlobalMenu.RecallSetlist,
+            global.Append(GetNumberReadyForSave(globalByte, 3));
+            globalByte = TurnBitsIntoByte(menuViewModel.GlobalMenu.DisplayInMillis, menuViewModel.GlobalMenu.RecallOnce, menuViewModel.GlobalMenu.RecallSetlist,
                 menuViewModel.GlobalMenu.DiamondMod, menuViewModel.GlobalMenu.GlobalTempo, menuViewModel.GlobalMenu.StopMidiClockThru, menuViewModel.GlobalMenu.DisplayNameOnly,
                 menuViewModel.GlobalMenu.MetroEnabled);
-            global.Append(GetNumberReadyForSave(test, 3));
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.MidiChannelIn, 2));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.MidiChannelOut, 2));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.MidiThreshold, 2));
@@ -1916,95 +1916,95 @@ namespace quartzappwindows
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.FourPolarity, 1));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.RepeatingMidiStackReference, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.RepeatingMidiClickAmount, 2));
-            int test1 = menuViewModel.GlobalMenu.OffsetBpmOne;
-            int test2 = menuViewModel.GlobalMenu.OffsetBpmTwo;
-            int test3 = menuViewModel.GlobalMenu.OffsetBpmThree;
-            int test4 = menuViewModel.GlobalMenu.OffsetBpmFour;
-            if (test1 < 0)
+            int offsetBpmOne = menuViewModel.GlobalMenu.OffsetBpmOne;
+            int offsetBpmTwo = menuViewModel.GlobalMenu.OffsetBpmTwo;
+            int offsetBpmThree = menuViewModel.GlobalMenu.OffsetBpmThree;
+            int offsetBpmFour = menuViewModel.GlobalMenu.OffsetBpmFour;
+            if (offsetBpmOne < 0)
             {
-                test1 = ((test1 * -1) + 50);
+                offsetBpmOne = ((offsetBpmOne * -1) + 50);
             }
-            if (test2 < 0)
+            if (offsetBpmTwo < 0)
             {
-                test2 = ((test2 * -1) + 50);
+                offsetBpmTwo = ((offsetBpmTwo * -1) + 50);
             }
-            if (test3 < 0)
+            if (offsetBpmThree < 0)
             {
-                test3 = ((test3 * -1) + 50);
+                offsetBpmThree = ((offsetBpmThree * -1) + 50);
             }
-            if (test4 < 0)
+            if (offsetBpmFour < 0)
             {
-                test4 = ((test4 * -1) + 50);
+                offsetBpmFour = ((offsetBpmFour * -1) + 50);
             }
-            global.Append(GetNumberReadyForSave(test1, 2));
-            global.Append(GetNumberReadyForSave(test2, 2));
-            global.Append(GetNumberReadyForSave(test3, 2));
-            global.Append(GetNumberReadyForSave(test4, 2));
+            global.Append(GetNumberReadyForSave(offsetBpmOne, 2));
+            global.Append(GetNumberReadyForSave(offsetBpmTwo, 2));
+            global.Append(GetNumberReadyForSave(offsetBpmThree, 2));
+            global.Append(GetNumberReadyForSave(offsetBpmFour, 2));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.MidiPulseAmount, 2));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.AudioThreshold, 2));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.LedClickAmount, 2));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.ChannelConvert1Enabled, 1));
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.ChannelConvert1ChannelFrom, menuViewModel.GlobalMenu.ChannelConvert1Type);
-            global.Append(GetNumberReadyForSave(test, 3));
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.ChannelConvert1ChannelTo, menuViewModel.GlobalMenu.ChannelConvert1Type);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.ChannelConvert1ChannelFrom, menuViewModel.GlobalMenu.ChannelConvert1Type);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.ChannelConvert1ChannelTo, menuViewModel.GlobalMenu.ChannelConvert1Type);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.ChannelConvert2Enabled, 1));
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.ChannelConvert2ChannelFrom, menuViewModel.GlobalMenu.ChannelConvert2Type);
-            global.Append(GetNumberReadyForSave(test, 3));
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.ChannelConvert2ChannelTo, menuViewModel.GlobalMenu.ChannelConvert2Type);
-            global.Append(GetNumberReadyForSave(test, 3));
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingTapChannel, menuViewModel.GlobalMenu.IncomingTapType);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.ChannelConvert2ChannelFrom, menuViewModel.GlobalMenu.ChannelConvert2Type);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.ChannelConvert2ChannelTo, menuViewModel.GlobalMenu.ChannelConvert2Type);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingTapChannel, menuViewModel.GlobalMenu.IncomingTapType);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingTapMessage, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingTapValue, 3));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingSetTempoChannel, menuViewModel.GlobalMenu.IncomingSetTempoType);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingSetTempoChannel, menuViewModel.GlobalMenu.IncomingSetTempoType);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingSetTempoMessage, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingSetTempoValue, 3));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingNextPresetChannel, menuViewModel.GlobalMenu.IncomingNextPresetType);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingNextPresetChannel, menuViewModel.GlobalMenu.IncomingNextPresetType);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingNextPresetMessage, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingNextPresetValue, 3));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingPrevPresetChannel, menuViewModel.GlobalMenu.IncomingPrevPresetType);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingPrevPresetChannel, menuViewModel.GlobalMenu.IncomingPrevPresetType);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingPrevPresetMessage, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingPrevPresetValue, 3));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingSetPresetChannel, menuViewModel.GlobalMenu.IncomingSetPresetType);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingSetPresetChannel, menuViewModel.GlobalMenu.IncomingSetPresetType);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingSetPresetMessage, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingSetPresetValue, 3));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingGlobalTempoChannel, menuViewModel.GlobalMenu.IncomingGlobalTempoType);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingGlobalTempoChannel, menuViewModel.GlobalMenu.IncomingGlobalTempoType);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingGlobalTempoMessage, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingGlobalTempoValue, 3));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivision1Channel, menuViewModel.GlobalMenu.IncomingDivision1Type);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivision1Channel, menuViewModel.GlobalMenu.IncomingDivision1Type);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision1Message, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision1Value, 3));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivision2Channel, menuViewModel.GlobalMenu.IncomingDivision2Type);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivision2Channel, menuViewModel.GlobalMenu.IncomingDivision2Type);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision2Message, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision2Value, 3));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivision3Channel, menuViewModel.GlobalMenu.IncomingDivision3Type);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivision3Channel, menuViewModel.GlobalMenu.IncomingDivision3Type);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision3Message, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision3Value, 3));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivision4Channel, menuViewModel.GlobalMenu.IncomingDivision4Type);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivision4Channel, menuViewModel.GlobalMenu.IncomingDivision4Type);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision4Message, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivision4Value, 3));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivisionMidiChannel, menuViewModel.GlobalMenu.IncomingDivisionMidiType);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingDivisionMidiChannel, menuViewModel.GlobalMenu.IncomingDivisionMidiType);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivisionMidiMessage, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingDivisionMidiValue, 3));
 
@@ -2012,18 +2012,18 @@ namespace quartzappwindows
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.PcMonitorChannel, 2));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.RepeatingDiv, 2));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingSendStackChannel, menuViewModel.GlobalMenu.IncomingSendStackType);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingSendStackChannel, menuViewModel.GlobalMenu.IncomingSendStackType);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingSendStackMessage, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingSendStackValue, 3));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingRepeatStackChannel, menuViewModel.GlobalMenu.IncomingRepeatStackType);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingRepeatStackChannel, menuViewModel.GlobalMenu.IncomingRepeatStackType);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingRepeatStackMessage, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingRepeatStackValue, 3));
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingMidiClockChannel, menuViewModel.GlobalMenu.IncomingMidiClockType);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingMidiClockChannel, menuViewModel.GlobalMenu.IncomingMidiClockType);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingMidiClockMessage, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingMidiClockValue, 3));
 
@@ -2036,8 +2036,8 @@ namespace quartzappwindows
                 global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.StackDelay, 4));
             }
 
-            test = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingResetTimersChannel, menuViewModel.GlobalMenu.IncomingResetTimersType);
-            global.Append(GetNumberReadyForSave(test, 3));
+            globalByte = GetChannelReadyToSave(menuViewModel.GlobalMenu.IncomingResetTimersChannel, menuViewModel.GlobalMenu.IncomingResetTimersType);
+            global.Append(GetNumberReadyForSave(globalByte, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingResetTimersMessage, 3));
             global.Append(GetNumberReadyForSave(menuViewModel.GlobalMenu.IncomingResetTimersValue, 3));
 
@@ -2153,8 +2153,8 @@ namespace quartzappwindows
                 builderNumPulsesFour.Append(GetNumberReadyForSave(convertFourToPulses(songViewModel.SongList[i].JackFour, songViewModel.SongList[i].JackFourStatic,
                 songViewModel.SongList[i].JackFourPulses), properNumPulsesLength));
                 builderMidiStackReference.Append(GetNumberReadyForSave(songViewModel.SongList[i].MidiStackReference, properMidiStackReferenceLength));
-                int test = TurnBitsIntoByte(songViewModel.SongList[i].StopMidiClock, songViewModel.SongList[i].StopRepeatingMessage, 0, songViewModel.SongList[i].MimicFootswitch, 0, 0, 0, 0);
-                builderPresetOptions.Append(GetNumberReadyForSave(test, properByteLength));
+                int presetOptions = TurnBitsIntoByte(songViewModel.SongList[i].StopMidiClock, songViewModel.SongList[i].StopRepeatingMessage, 0, songViewModel.SongList[i].MimicFootswitch, 0, 0, 0, 0);
+                builderPresetOptions.Append(GetNumberReadyForSave(presetOptions, properByteLength));
                 builderProgramChanges.Append(GetNumberReadyForSave(songViewModel.SongList[i].ProgramChange, properByteLength));
                 builderBankChanges.Append(GetNumberReadyForSave(songViewModel.SongList[i].BankChange, properByteLength));
                 //done ones up top
@@ -2290,11 +2290,11 @@ namespace quartzappwindows
                 midiStackNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[i].Name, properMidiStackName));
                 for (int j = 0; j < 10; j++)
                 {
-                    int test = GetChannelReadyToSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Channel, 
+                    int channelByte = GetChannelReadyToSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Channel, 
                         midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Type);
                     midiStackMessageNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Name, properMidiStackMessageName));
                     
-                    midiStackMessageChannels.Append(GetNumberReadyForSave(test, properByteLength));
+                    midiStackMessageChannels.Append(GetNumberReadyForSave(channelByte, properByteLength));
                     midiStackMessageMessages.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Message, properByteLength));
                     midiStackMessageValues.Append(GetNumberReadyForSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Value, properByteLength));
                 }
@@ -2463,7 +2463,6 @@ namespace quartzappwindows
                 midiStackNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[i].Name, properMidiStackName));
                 for (int j = 0; j < 10; j++)
                 {
-                    int test = GetChannelReadyToSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Channel, midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Type);
                     midiStackMessageNames.Append(GetNameReadyForSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Name, properMidiStackMessageName));
                 }
             }
@@ -2586,8 +2585,8 @@ namespace quartzappwindows
                 builderNumPulsesFour.Append(GetNumberReadyForSave(convertFourToPulses(songViewModel.SongList[i].JackFour, songViewModel.SongList[i].JackFourStatic,
                 songViewModel.SongList[i].JackFourPulses), properNumPulsesLength));
                 builderMidiStackReference.Append(GetNumberReadyForSave(songViewModel.SongList[i].MidiStackReference, properMidiStackReferenceLength));
-                int test = TurnBitsIntoByte(songViewModel.SongList[i].StopMidiClock, songViewModel.SongList[i].StopRepeatingMessage, 0, songViewModel.SongList[i].MimicFootswitch, 0, 0, 0, 0);
-                builderPresetOptions.Append(GetNumberReadyForSave(test, properByteLength));
+                int presetOptions = TurnBitsIntoByte(songViewModel.SongList[i].StopMidiClock, songViewModel.SongList[i].StopRepeatingMessage, 0, songViewModel.SongList[i].MimicFootswitch, 0, 0, 0, 0);
+                builderPresetOptions.Append(GetNumberReadyForSave(presetOptions, properByteLength));
                 builderProgramChanges.Append(GetNumberReadyForSave(songViewModel.SongList[i].ProgramChange, properByteLength));
                 builderBankChanges.Append(GetNumberReadyForSave(songViewModel.SongList[i].BankChange, properByteLength));
                 builderFootTapFunction.Append(GetNumberReadyForSave(songViewModel.SongList[i].FootTAPFunction, properFootFunctionLength));
@@ -2971,8 +2970,8 @@ namespace quartzappwindows
                         builderStackChannel.Append(GetNumberReadyForSave(i, properByteLength));
                         for (int j = 0; j < 10; j++)
                         {
-                            int test = GetChannelReadyToSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Channel, midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Type);
-                            builderStackChannel.Append(GetNumberReadyForSave(test, properByteLength));
+                            int channelByte = GetChannelReadyToSave(midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Channel, midiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Type);
+                            builderStackChannel.Append(GetNumberReadyForSave(channelByte, properByteLength));
                         }
                     }
                 }
@@ -3206,20 +3205,19 @@ namespace quartzappwindows
 
         public static string GetSetlistReadyForSave(ObservableCollection<Song> setlist)
         {
-            StringBuilder string0 = new StringBuilder();
-            int test = setlist.Count;
+            StringBuilder builder = new StringBuilder();
             for (int i = 0; i < 128; i++)
             {
-                if (i < test)
+                if (i < setlist.Count)
                 {
-                    string0.Append(GetNumberReadyForSave(setlist[i].Id, properSetlistLength));
+                    builder.Append(GetNumberReadyForSave(setlist[i].Id, properSetlistLength));
                 }
                 else
                 {
-                    string0.Append("255");
+                    builder.Append("255");
                 }
             }
-            return string0.ToString();
+            return builder.ToString();
         }
 
         public static string GetFullLineFromData(string sectionToFind, string[] fileLines)
@@ -3244,7 +3242,6 @@ namespace quartzappwindows
         {
             List<string> returnedData = new List<string>();
             IEnumerable<string> chunks = Split(data, chunkSize);
-            int i = 1;
             foreach (string chunk in chunks)
             {
                 if (gettingString)
@@ -3255,7 +3252,6 @@ namespace quartzappwindows
                 {
                     returnedData.Add(chunk);
                 }
-                i++;
             }
             return returnedData;
         }
