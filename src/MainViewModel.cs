@@ -526,12 +526,10 @@ namespace quartzappwindows {
                     }
                 }
                 if(messageType == FileHandler.globalSECTIONNAME) {
-                    string temp = messageData;
                     int startPoint = 0;
-                    int length = 0;
-                    length = 3;
+                    int length = 3;
                     
-                    int globalByte = int.Parse(temp.Substring(startPoint, length));
+                    int globalByte = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.SendMidiClock = FileHandler.TurnByteIntoBit(globalByte, 7);
                     this.MenuViewModel.GlobalMenu.ReceiveMidiClock = FileHandler.TurnByteIntoBit(globalByte, 6);
                     this.MenuViewModel.GlobalMenu.SendProgramChanges = FileHandler.TurnByteIntoBit(globalByte, 5);
@@ -539,7 +537,7 @@ namespace quartzappwindows {
 
                     startPoint += length;
                     length = 3;
-                    globalByte = int.Parse(temp.Substring(startPoint, length));
+                    globalByte = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.DisplayInMillis = FileHandler.TurnByteIntoBit(globalByte, 7);
                     this.MenuViewModel.GlobalMenu.RecallOnce = FileHandler.TurnByteIntoBit(globalByte, 6);
                     this.MenuViewModel.GlobalMenu.RecallSetlist = FileHandler.TurnByteIntoBit(globalByte, 5);
@@ -551,59 +549,59 @@ namespace quartzappwindows {
 
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.MidiChannelIn = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.MidiChannelIn = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.MidiChannelOut = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.MidiChannelOut = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.MidiThreshold = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.MidiThreshold = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.OneClickLength = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.OneClickLength = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.TwoClickLength = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.TwoClickLength = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.ThreeClickLength = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.ThreeClickLength = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.FourClickLength = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.FourClickLength = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 1;
-                    this.MenuViewModel.GlobalMenu.OnePolarity = int.Parse(temp.Substring(startPoint, length)) - 1;
+                    this.MenuViewModel.GlobalMenu.OnePolarity = int.Parse(messageData.Substring(startPoint, length)) - 1;
                     startPoint += length;
                     length = 1;
-                    this.MenuViewModel.GlobalMenu.TwoPolarity = int.Parse(temp.Substring(startPoint, length)) - 1;
+                    this.MenuViewModel.GlobalMenu.TwoPolarity = int.Parse(messageData.Substring(startPoint, length)) - 1;
                     startPoint += length;
                     length = 1;
-                    this.MenuViewModel.GlobalMenu.ThreePolarity = int.Parse(temp.Substring(startPoint, length)) - 1;
+                    this.MenuViewModel.GlobalMenu.ThreePolarity = int.Parse(messageData.Substring(startPoint, length)) - 1;
                     startPoint += length;
                     length = 1;
-                    this.MenuViewModel.GlobalMenu.FourPolarity = int.Parse(temp.Substring(startPoint, length)) - 1;
+                    this.MenuViewModel.GlobalMenu.FourPolarity = int.Parse(messageData.Substring(startPoint, length)) - 1;
 
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.RepeatingMidiStackReference = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.RepeatingMidiStackReference = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.RepeatingMidiClickAmount = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.RepeatingMidiClickAmount = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.OffsetBpmOne = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.OffsetBpmOne = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.OffsetBpmTwo = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.OffsetBpmTwo = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.OffsetBpmThree = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.OffsetBpmThree = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.OffsetBpmFour = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.OffsetBpmFour = int.Parse(messageData.Substring(startPoint, length));
                     if(this.MenuViewModel.GlobalMenu.OffsetBpmOne > 50) {
                         this.MenuViewModel.GlobalMenu.OffsetBpmOne = (this.MenuViewModel.GlobalMenu.OffsetBpmOne - 50) * -1;
                     }
@@ -619,231 +617,231 @@ namespace quartzappwindows {
 
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.MidiPulseAmount = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.MidiPulseAmount = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.AudioThreshold = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.AudioThreshold = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.LedClickAmount = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.LedClickAmount = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 1;
-                    this.MenuViewModel.GlobalMenu.ChannelConvert1Enabled = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.ChannelConvert1Enabled = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.ChannelConvert1ChannelFrom = ConvertMidiChannel(int.Parse(temp.Substring(startPoint, length)));
+                    this.MenuViewModel.GlobalMenu.ChannelConvert1ChannelFrom = ConvertMidiChannel(int.Parse(messageData.Substring(startPoint, length)));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.ChannelConvert1ChannelTo = ConvertMidiChannel(int.Parse(temp.Substring(startPoint, length)));
-                    this.MenuViewModel.GlobalMenu.ChannelConvert1Type = ConvertMidiType(int.Parse(temp.Substring(startPoint, length)));
+                    this.MenuViewModel.GlobalMenu.ChannelConvert1ChannelTo = ConvertMidiChannel(int.Parse(messageData.Substring(startPoint, length)));
+                    this.MenuViewModel.GlobalMenu.ChannelConvert1Type = ConvertMidiType(int.Parse(messageData.Substring(startPoint, length)));
                     startPoint += length;
                     length = 1;
-                    this.MenuViewModel.GlobalMenu.ChannelConvert2Enabled = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.ChannelConvert2Enabled = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.ChannelConvert2ChannelFrom = ConvertMidiChannel(int.Parse(temp.Substring(startPoint, length)));
+                    this.MenuViewModel.GlobalMenu.ChannelConvert2ChannelFrom = ConvertMidiChannel(int.Parse(messageData.Substring(startPoint, length)));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.ChannelConvert2ChannelTo = ConvertMidiChannel(int.Parse(temp.Substring(startPoint, length)));
-                    this.MenuViewModel.GlobalMenu.ChannelConvert2Type = ConvertMidiType(int.Parse(temp.Substring(startPoint, length)));
+                    this.MenuViewModel.GlobalMenu.ChannelConvert2ChannelTo = ConvertMidiChannel(int.Parse(messageData.Substring(startPoint, length)));
+                    this.MenuViewModel.GlobalMenu.ChannelConvert2Type = ConvertMidiType(int.Parse(messageData.Substring(startPoint, length)));
 
                     startPoint += length;
                     length = 3;
-                    int tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    int tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingTapChannel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingTapType = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingTapMessage = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingTapMessage = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingTapValue = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingTapValue = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingSetTempoChannel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingSetTempoType = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingSetTempoMessage = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingSetTempoMessage = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingSetTempoValue = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingSetTempoValue = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingNextPresetChannel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingNextPresetType = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingNextPresetMessage = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingNextPresetMessage = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingNextPresetValue = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingNextPresetValue = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingPrevPresetChannel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingPrevPresetType = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingPrevPresetMessage = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingPrevPresetMessage = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingPrevPresetValue = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingPrevPresetValue = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingSetPresetChannel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingSetPresetType = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingSetPresetMessage = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingSetPresetMessage = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingSetPresetValue = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingSetPresetValue = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingGlobalTempoChannel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingGlobalTempoType = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingGlobalTempoMessage = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingGlobalTempoMessage = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingGlobalTempoValue = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingGlobalTempoValue = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingDivision1Channel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingDivision1Type = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingDivision1Message = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingDivision1Message = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingDivision1Value = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingDivision1Value = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingDivision2Channel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingDivision2Type = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingDivision2Message = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingDivision2Message = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingDivision2Value = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingDivision2Value = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingDivision3Channel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingDivision3Type = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingDivision3Message = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingDivision3Message = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingDivision3Value = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingDivision3Value = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingDivision4Channel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingDivision4Type = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingDivision4Message = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingDivision4Message = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingDivision4Value = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingDivision4Value = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingDivisionMidiChannel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingDivisionMidiType = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingDivisionMidiMessage = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingDivisionMidiMessage = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingDivisionMidiValue = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingDivisionMidiValue = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 1;
-                    this.MenuViewModel.GlobalMenu.TftRotation = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.TftRotation = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.PcMonitorChannel = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.PcMonitorChannel = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 2;
-                    this.MenuViewModel.GlobalMenu.RepeatingDiv = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.RepeatingDiv = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingSendStackChannel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingSendStackType = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingSendStackMessage = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingSendStackMessage = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingSendStackValue = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingSendStackValue = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingRepeatStackChannel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingRepeatStackType = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingRepeatStackMessage = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingRepeatStackMessage = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingRepeatStackValue = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingRepeatStackValue = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingMidiClockChannel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingMidiClockType = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingMidiClockMessage = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingMidiClockMessage = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingMidiClockValue = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingMidiClockValue = int.Parse(messageData.Substring(startPoint, length));
 
                     startPoint += length;
                     length = 4;
-                    this.MenuViewModel.GlobalMenu.StackDelay = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.StackDelay = int.Parse(messageData.Substring(startPoint, length));
                     if(this.MenuViewModel.GlobalMenu.StackDelay == 0) {
                         this.MenuViewModel.GlobalMenu.StackDelay = 60;
                     }
 
                     startPoint += length;
                     length = 3;
-                    tempConversion = int.Parse(temp.Substring(startPoint, length));
+                    tempConversion = int.Parse(messageData.Substring(startPoint, length));
                     this.MenuViewModel.GlobalMenu.IncomingResetTimersChannel = ConvertMidiChannel(tempConversion);
                     this.MenuViewModel.GlobalMenu.IncomingResetTimersType = ConvertMidiType(tempConversion);
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingResetTimersMessage = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingResetTimersMessage = int.Parse(messageData.Substring(startPoint, length));
                     startPoint += length;
                     length = 3;
-                    this.MenuViewModel.GlobalMenu.IncomingResetTimersValue = int.Parse(temp.Substring(startPoint, length));
+                    this.MenuViewModel.GlobalMenu.IncomingResetTimersValue = int.Parse(messageData.Substring(startPoint, length));
                 }
                 if(messageType == FileHandler.footTapFunctionSECTIONNAME) {
                     receiveData = FileHandler.CreateDataArray(messageData, FileHandler.properFootFunctionLength);
@@ -1223,9 +1221,7 @@ namespace quartzappwindows {
         public void Connect(String port) {
             try {
                 //open serial port to pedal
-                SerialPort sp = MainViewModel.sp;
-                String name = port;
-                sp.PortName = name;
+                sp.PortName = port;
                 sp.BaudRate = 9600;
                 sp.Parity = Parity.None;
                 sp.StopBits = StopBits.One;
@@ -1417,7 +1413,7 @@ namespace quartzappwindows {
                 MainViewModel.sp.Write("]1;");
                 MainViewModel.sp.Write(FileHandler.GetNumberReadyForSave(this.SongViewModel.SelectedSong.Id, 3));
                 MainViewModel.sp.Write(this.MenuViewModel.GlobalMenu.DisplayNameOnly.ToString());
-                MainViewModel.sp.Write(sendFontSize.ToString());
+                MainViewModel.sp.Write(sendFontSize);
                 MainViewModel.sp.Write(sendBack);
                 MainViewModel.sp.Write(sendFore);
                 MainViewModel.sp.Write(sendName);
@@ -1427,10 +1423,10 @@ namespace quartzappwindows {
                 MessageBox.Show("Please select a song, or connect to the pedal first");
             }
         }
-        private void SendMidiMessageOverSerial(int ch, int me, int va) {
-            string sendChannel = FileHandler.GetNumberReadyForSave(ch, FileHandler.properByteLength);
-            string sendMessage = FileHandler.GetNumberReadyForSave(me, FileHandler.properByteLength);
-            string sendValue = FileHandler.GetNumberReadyForSave(va, FileHandler.properByteLength);
+        private void SendMidiMessageOverSerial(int channel, int message, int value) {
+            string sendChannel = FileHandler.GetNumberReadyForSave(channel, FileHandler.properByteLength);
+            string sendMessage = FileHandler.GetNumberReadyForSave(message, FileHandler.properByteLength);
+            string sendValue = FileHandler.GetNumberReadyForSave(value, FileHandler.properByteLength);
 
             MainViewModel.sp.Write("]2;");
             MainViewModel.sp.Write(sendChannel);
