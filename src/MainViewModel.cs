@@ -1340,39 +1340,39 @@ namespace quartzappwindows {
                             String path = AppDomain.CurrentDomain.BaseDirectory;
                             path += @"res\";
 
-                            string[] ports = MainViewModel.GetAvailablePorts();
+                            string[] portsBeforeReset = MainViewModel.GetAvailablePorts();
 
                             //call to reset
-                            String cmd0 = "/C @mode " + port + ":1200,n,8,1 > nul";
-                            Process process0 = new Process();
-                            ProcessStartInfo startInfo0 = new ProcessStartInfo();
-                            startInfo0.WorkingDirectory = path;
-                            startInfo0.FileName = "cmd.exe";
-                            startInfo0.Arguments = cmd0;
-                            startInfo0.CreateNoWindow = false;
-                            process0.StartInfo = startInfo0;
-                            process0.Start();
+                            String resetCommand = "/C @mode " + port + ":1200,n,8,1 > nul";
+                            Process resetProcess = new Process();
+                            ProcessStartInfo resetStartInfo = new ProcessStartInfo();
+                            resetStartInfo.WorkingDirectory = path;
+                            resetStartInfo.FileName = "cmd.exe";
+                            resetStartInfo.Arguments = resetCommand;
+                            resetStartInfo.CreateNoWindow = false;
+                            resetProcess.StartInfo = resetStartInfo;
+                            resetProcess.Start();
 
                             System.Threading.Thread.Sleep(2000);
 
-                            string[] ports2 = MainViewModel.GetAvailablePorts();
-                            string tempPort = port;
-                            for(int i = 0; i < ports.Length && i < ports2.Length; i++) {
-                                if(ports[i] != ports2[i] && IsSafePortName(ports2[i])) {
-                                    tempPort = ports2[i];
+                            string[] portsAfterReset = MainViewModel.GetAvailablePorts();
+                            string flashPort = port;
+                            for(int i = 0; i < portsBeforeReset.Length && i < portsAfterReset.Length; i++) {
+                                if(portsBeforeReset[i] != portsAfterReset[i] && IsSafePortName(portsAfterReset[i])) {
+                                    flashPort = portsAfterReset[i];
                                 }
                             }
 
                             //call to flash
-                            String cmd1 = "/C bossac.exe --port=" + tempPort + " -U true -e -w -v -b \"Quartz.bin\" -R";
-                            Process process1 = new Process();
-                            ProcessStartInfo startInfo1 = new ProcessStartInfo();
-                            startInfo1.WorkingDirectory = path;
-                            startInfo1.FileName = "cmd.exe";
-                            startInfo1.Arguments = cmd1;
-                            startInfo1.CreateNoWindow = true;
-                            process1.StartInfo = startInfo1;
-                            process1.Start();
+                            String flashCommand = "/C bossac.exe --port=" + flashPort + " -U true -e -w -v -b \"Quartz.bin\" -R";
+                            Process flashProcess = new Process();
+                            ProcessStartInfo flashStartInfo = new ProcessStartInfo();
+                            flashStartInfo.WorkingDirectory = path;
+                            flashStartInfo.FileName = "cmd.exe";
+                            flashStartInfo.Arguments = flashCommand;
+                            flashStartInfo.CreateNoWindow = true;
+                            flashProcess.StartInfo = flashStartInfo;
+                            flashProcess.Start();
                         }
                         else {
                             MessageBox.Show("Please connect to the pedal first");
@@ -1622,7 +1622,7 @@ namespace quartzappwindows {
             FileHandler.midiStackMessageChannelTOSEND = true;
             FileHandler.midiStackMessageMessageTOSEND = true;
             FileHandler.midiStackMessageValueTOSEND = true;
-            for(int i = 0; i < 128; i++) {
+            for(int i = 0; i < midiStacksAllowed; i++) {
                 FileHandler.stackChannelTOSEND[i] = true;
                 FileHandler.stackMessageTOSEND[i] = true;
                 FileHandler.stackValueTOSEND[i] = true;
@@ -1794,7 +1794,7 @@ namespace quartzappwindows {
 
         private void PreviewStack() {
             try {
-                for(int j = 0; j < 10; j++) {
+                for(int j = 0; j < midiStackMessagesAllowed; j++) {
                     int sendChannel = this.MidiStackViewModel.SelectedMidiStack.MidiStackMessageList[j].Channel;
                     int sendMessage = this.MidiStackViewModel.SelectedMidiStack.MidiStackMessageList[j].Message;
                     int sendValue = this.MidiStackViewModel.SelectedMidiStack.MidiStackMessageList[j].Value;
@@ -1815,7 +1815,7 @@ namespace quartzappwindows {
             if(this.MidiStackViewModel.SelectedMidiStack == null) {
                 return;
             }
-            for(int j = 0; j < 10; j++) {
+            for(int j = 0; j < midiStackMessagesAllowed; j++) {
                 this.MidiStackViewModel.SelectedMidiStack.MidiStackMessageList[j].Type = 0;
                 this.MidiStackViewModel.SelectedMidiStack.MidiStackMessageList[j].Channel = 0;
                 this.MidiStackViewModel.SelectedMidiStack.MidiStackMessageList[j].Message = 0;
@@ -1884,7 +1884,7 @@ namespace quartzappwindows {
             FlowDocument document = new FlowDocument();
             document.ColumnGap = 0;
             document.PagePadding = new Thickness(50, 100, 50, 100);
-            Section sec1 = new Section();
+            Section section = new Section();
 
             Paragraph setlistDoc = new Paragraph();
             setlistDoc.FontSize = 50;
@@ -1898,8 +1898,8 @@ namespace quartzappwindows {
                 setlistDoc.Inlines.Add(new Run(Setlist[i].NameWithoutBreaks.Replace('_', ' ')));
                 setlistDoc.Inlines.Add(new Run(Environment.NewLine));
             }
-            sec1.Blocks.Add(setlistDoc);
-            document.Blocks.Add(sec1);
+            section.Blocks.Add(setlistDoc);
+            document.Blocks.Add(section);
 
             return document;
         }
@@ -1956,7 +1956,7 @@ namespace quartzappwindows {
             if(this.SongViewModel.SelectedSong == null) {
                 return;
             }
-            if(Setlist.Count == 128) {
+            if(Setlist.Count == songsAllowed) {
                 Setlist.Clear();
             }
             Setlist.Add(this.SongViewModel.SelectedSong);
@@ -2780,19 +2780,19 @@ namespace quartzappwindows {
             for(int i = 0; i < midiStacksAllowed; i++) {
                 for(int j = 0; j < midiStackMessagesAllowed; j++) {
                     if(FileHandler.midiStackMessageChannelGETFILE) {
-                        this.MidiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Type = ConvertMidiType(FileHandler.MidiStackMessageChannels[i * 10 + j]);
+                        this.MidiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Type = ConvertMidiType(FileHandler.MidiStackMessageChannels[i * midiStackMessagesAllowed + j]);
                     }
                     if(FileHandler.midiStackMessageChannelGETFILE) {
-                        this.MidiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Channel = ConvertMidiChannel(FileHandler.MidiStackMessageChannels[i * 10 + j]);
+                        this.MidiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Channel = ConvertMidiChannel(FileHandler.MidiStackMessageChannels[i * midiStackMessagesAllowed + j]);
                     }
                     if(FileHandler.midiStackMessageMessageGETFILE) {
-                        this.MidiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Message = FileHandler.MidiStackMessageMessages[i * 10 + j];
+                        this.MidiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Message = FileHandler.MidiStackMessageMessages[i * midiStackMessagesAllowed + j];
                     }
                     if(FileHandler.midiStackMessageValueGETFILE) {
-                        this.MidiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Value = FileHandler.MidiStackMessageValues[i * 10 + j];
+                        this.MidiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Value = FileHandler.MidiStackMessageValues[i * midiStackMessagesAllowed + j];
                     }
                     if(FileHandler.midiStackMessageNameGETFILE) {
-                        this.MidiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Name = FileHandler.MidiStackMessageNames[i * 10 + j];
+                        this.MidiStackViewModel.MidiStackList[i].MidiStackMessageList[j].Name = FileHandler.MidiStackMessageNames[i * midiStackMessagesAllowed + j];
                     }
                 }
                 if(FileHandler.midiStackNameGETFILE) {
@@ -2815,22 +2815,22 @@ namespace quartzappwindows {
         }
         private void CorrectAllData() {
             for(int i = 0; i < this.SongViewModel.SongList.Count; i++) {
-                char newLineCharFIX = FileHandler.newLineCharForName;
-                string tempFullName = this.SongViewModel.SongList[i].FullName.Replace(Environment.NewLine, newLineCharFIX.ToString());
-                string[] lineCount = tempFullName.Split(newLineCharFIX);
+                char newLineChar = FileHandler.newLineCharForName;
+                string tempFullName = this.SongViewModel.SongList[i].FullName.Replace(Environment.NewLine, newLineChar.ToString());
+                string[] lineCount = tempFullName.Split(newLineChar);
                 if(lineCount.Length >= 5) {
                     tempFullName = "";
                     for(int j = 0; j < lineCount.Length; j++) {
                         tempFullName += lineCount[j];
                         if(j < 4) {
-                            tempFullName += newLineCharFIX.ToString();
+                            tempFullName += newLineChar.ToString();
                         }
                     }
                 }
-                if(tempFullName.Length > 30) {
-                    tempFullName = tempFullName.Substring(0, 30);
+                if(tempFullName.Length > FileHandler.properName.Length) {
+                    tempFullName = tempFullName.Substring(0, FileHandler.properName.Length);
                 }
-                tempFullName = tempFullName.Replace(newLineCharFIX.ToString(), Environment.NewLine);
+                tempFullName = tempFullName.Replace(newLineChar.ToString(), Environment.NewLine);
                 this.SongViewModel.SongList[i].FullName = tempFullName;
 
                 if(this.SongViewModel.SongList[i].Tempo > SongViewModel.tempoMax) {
