@@ -1,14 +1,13 @@
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using System.Windows;
-using System.Windows.Media.Animation;
 
 namespace quartzappwindows
 {
     public class SongViewModel : ViewModelBase
     {
         public static Song _selectedSong;
-        public static ObservableCollection<Song> songos;
+        public static ObservableCollection<Song> _songList;
         private DelegateCommand duplicateSongToAllCommand;
         private DelegateCommand duplicateSongCommand;
         private DelegateCommand resetNamesCommand;
@@ -35,8 +34,6 @@ namespace quartzappwindows
         private DelegateCommand copyOnboardFootCommand;
 
         private DelegateCommand copyJacksAllCommand;
-
-        private MidiStackViewModel fh = new MidiStackViewModel();
 
         private int _duplicateSongLocation = 1;
 
@@ -783,11 +780,11 @@ namespace quartzappwindows
         {
             get
             {
-                return songos;
+                return _songList;
             }
             set
             {
-                songos = value;
+                _songList = value;
                 OnPropertyChanged("SongList");
             }
         }
