@@ -1,7 +1,3 @@
-using System.IO.Ports;
-using System.Windows.Controls;
-using System.Windows;
-
 namespace quartzappwindows {
 public class Menu : ViewModelBase {
     public string RepeatingMidiClickAmountString { get; set; }

@@ -1,7 +1,4 @@
 using System;
-using System.Linq;
-using System.Timers;
-using System.Linq.Expressions;
 
 namespace quartzappwindows
 {
