@@ -359,26 +359,26 @@ namespace quartzappwindows {
                 if(messageType == FileHandler.numPulsesOneSECTIONNAME) {
                     receiveData = FileHandler.CreateDataArray(messageData, FileHandler.properNumPulsesLength);
                     for(int i = 0; i < songsAllowed; i++) {
-                        int j = int.Parse(receiveData[i]);
+                        int numPulses = int.Parse(receiveData[i]);
                         this.SongViewModel.SongList[i].JackOne = 0;
                         this.SongViewModel.SongList[i].JackOneStatic = 0;
                         this.SongViewModel.SongList[i].JackOnePulses = 5;
-                        if(j == 0) {
+                        if(numPulses == 0) {
                             this.SongViewModel.SongList[i].JackOne = 0;
                             this.SongViewModel.SongList[i].JackOneStatic = 0;
                         }
-                        else if(j == 32) {
+                        else if(numPulses == 32) {
                             this.SongViewModel.SongList[i].JackOne = 0;
                             this.SongViewModel.SongList[i].JackOneStatic = 1;
                         }
-                        else if(j >= 1 && j <= 31) {
-                            this.SongViewModel.SongList[i].JackOnePulses = j - 1;
+                        else if(numPulses >= 1 && numPulses <= 31) {
+                            this.SongViewModel.SongList[i].JackOnePulses = numPulses - 1;
                             this.SongViewModel.SongList[i].JackOne = 1;
                         }
-                        else if(j == 33) {
+                        else if(numPulses == 33) {
                             this.SongViewModel.SongList[i].JackOne = 2;
                         }
-                        else if(j == 34) {
+                        else if(numPulses == 34) {
                             this.SongViewModel.SongList[i].JackOne = 3;
                         }
                     }
@@ -386,26 +386,26 @@ namespace quartzappwindows {
                 if(messageType == FileHandler.numPulsesTwoSECTIONNAME) {
                     receiveData = FileHandler.CreateDataArray(messageData, FileHandler.properNumPulsesLength);
                     for(int i = 0; i < songsAllowed; i++) {
-                        int j = int.Parse(receiveData[i]);
+                        int numPulses = int.Parse(receiveData[i]);
                         this.SongViewModel.SongList[i].JackTwo = 0;
                         this.SongViewModel.SongList[i].JackTwoStatic = 0;
                         this.SongViewModel.SongList[i].JackTwoPulses = 5;
-                        if(j == 0) {
+                        if(numPulses == 0) {
                             this.SongViewModel.SongList[i].JackTwo = 0;
                             this.SongViewModel.SongList[i].JackTwoStatic = 0;
                         }
-                        else if(j == 32) {
+                        else if(numPulses == 32) {
                             this.SongViewModel.SongList[i].JackTwo = 0;
                             this.SongViewModel.SongList[i].JackTwoStatic = 1;
                         }
-                        else if(j >= 1 && j <= 31) {
-                            this.SongViewModel.SongList[i].JackTwoPulses = j - 1;
+                        else if(numPulses >= 1 && numPulses <= 31) {
+                            this.SongViewModel.SongList[i].JackTwoPulses = numPulses - 1;
                             this.SongViewModel.SongList[i].JackTwo = 1;
                         }
-                        else if(j == 33) {
+                        else if(numPulses == 33) {
                             this.SongViewModel.SongList[i].JackTwo = 2;
                         }
-                        else if(j == 36) {
+                        else if(numPulses == 36) {
                             this.SongViewModel.SongList[i].JackTwo = 3;
                         }
                     }
@@ -413,26 +413,26 @@ namespace quartzappwindows {
                 if(messageType == FileHandler.numPulsesThreeSECTIONNAME) {
                     receiveData = FileHandler.CreateDataArray(messageData, FileHandler.properNumPulsesLength);
                     for(int i = 0; i < songsAllowed; i++) {
-                        int j = int.Parse(receiveData[i]);
+                        int numPulses = int.Parse(receiveData[i]);
                         this.SongViewModel.SongList[i].JackThree = 0;
                         this.SongViewModel.SongList[i].JackThreeStatic = 0;
                         this.SongViewModel.SongList[i].JackThreePulses = 5;
-                        if(j == 0) {
+                        if(numPulses == 0) {
                             this.SongViewModel.SongList[i].JackThree = 0;
                             this.SongViewModel.SongList[i].JackThreeStatic = 0;
                         }
-                        else if(j == 32) {
+                        else if(numPulses == 32) {
                             this.SongViewModel.SongList[i].JackThree = 0;
                             this.SongViewModel.SongList[i].JackThreeStatic = 1;
                         }
-                        else if(j >= 1 && j <= 31) {
-                            this.SongViewModel.SongList[i].JackThreePulses = j - 1;
+                        else if(numPulses >= 1 && numPulses <= 31) {
+                            this.SongViewModel.SongList[i].JackThreePulses = numPulses - 1;
                             this.SongViewModel.SongList[i].JackThree = 1;
                         }
-                        else if(j == 33) {
+                        else if(numPulses == 33) {
                             this.SongViewModel.SongList[i].JackThree = 2;
                         }
-                        else if(j == 35) {
+                        else if(numPulses == 35) {
                             this.SongViewModel.SongList[i].JackThree = 3;
                         }
                     }
@@ -440,23 +440,23 @@ namespace quartzappwindows {
                 if(messageType == FileHandler.numPulsesFourSECTIONNAME) {
                     receiveData = FileHandler.CreateDataArray(messageData, FileHandler.properNumPulsesLength);
                     for(int i = 0; i < songsAllowed; i++) {
-                        int j = int.Parse(receiveData[i]);
+                        int numPulses = int.Parse(receiveData[i]);
                         this.SongViewModel.SongList[i].JackFour = 0;
                         this.SongViewModel.SongList[i].JackFourStatic = 0;
                         this.SongViewModel.SongList[i].JackFourPulses = 5;
-                        if(j == 0) {
+                        if(numPulses == 0) {
                             this.SongViewModel.SongList[i].JackFour = 0;
                             this.SongViewModel.SongList[i].JackFourStatic = 0;
                         }
-                        else if(j == 32) {
+                        else if(numPulses == 32) {
                             this.SongViewModel.SongList[i].JackFour = 0;
                             this.SongViewModel.SongList[i].JackFourStatic = 1;
                         }
-                        else if(j >= 1 && j <= 31) {
-                            this.SongViewModel.SongList[i].JackFourPulses = j - 1;
+                        else if(numPulses >= 1 && numPulses <= 31) {
+                            this.SongViewModel.SongList[i].JackFourPulses = numPulses - 1;
                             this.SongViewModel.SongList[i].JackFour = 1;
                         }
-                        else if(j == 36) {
+                        else if(numPulses == 36) {
                             this.SongViewModel.SongList[i].JackFour = 2;
                         }
                     }
@@ -2541,99 +2541,99 @@ namespace quartzappwindows {
                     this.SongViewModel.SongList[i].DivisionMidi = FileHandler.DivisionMidis[i];
                 }
                 if(FileHandler.numPulsesOneGETFILE) {
-                    int temp = FileHandler.NumPulsesOnes[i];
+                    int numPulses = FileHandler.NumPulsesOnes[i];
 
                     this.SongViewModel.SongList[i].JackOne = 0;
                     this.SongViewModel.SongList[i].JackOneStatic = 0;
                     this.SongViewModel.SongList[i].JackOnePulses = 5;
-                    if(temp == 0) {
+                    if(numPulses == 0) {
                         this.SongViewModel.SongList[i].JackOne = 0;
                         this.SongViewModel.SongList[i].JackOneStatic = 0;
                     }
-                    else if(temp == 32) {
+                    else if(numPulses == 32) {
                         this.SongViewModel.SongList[i].JackOne = 0;
                         this.SongViewModel.SongList[i].JackOneStatic = 1;
                     }
-                    else if(temp >= 1 && temp <= 31) {
-                        this.SongViewModel.SongList[i].JackOnePulses = temp - 1;
+                    else if(numPulses >= 1 && numPulses <= 31) {
+                        this.SongViewModel.SongList[i].JackOnePulses = numPulses - 1;
                         this.SongViewModel.SongList[i].JackOne = 1;
                     }
-                    else if(temp == 33) {
+                    else if(numPulses == 33) {
                         this.SongViewModel.SongList[i].JackOne = 2;
                     }
-                    else if(temp == 34) {
+                    else if(numPulses == 34) {
                         this.SongViewModel.SongList[i].JackOne = 3;
                     }
                 }
                 if(FileHandler.numPulsesTwoGETFILE) {
-                    int temp = FileHandler.NumPulsesTwos[i];
+                    int numPulses = FileHandler.NumPulsesTwos[i];
 
                     this.SongViewModel.SongList[i].JackTwo = 0;
                     this.SongViewModel.SongList[i].JackTwoStatic = 0;
                     this.SongViewModel.SongList[i].JackTwoPulses = 5;
-                    if(temp == 0) {
+                    if(numPulses == 0) {
                         this.SongViewModel.SongList[i].JackTwo = 0;
                         this.SongViewModel.SongList[i].JackTwoStatic = 0;
                     }
-                    else if(temp == 32) {
+                    else if(numPulses == 32) {
                         this.SongViewModel.SongList[i].JackTwo = 0;
                         this.SongViewModel.SongList[i].JackTwoStatic = 1;
                     }
-                    else if(temp >= 1 && temp <= 31) {
-                        this.SongViewModel.SongList[i].JackTwoPulses = temp - 1;
+                    else if(numPulses >= 1 && numPulses <= 31) {
+                        this.SongViewModel.SongList[i].JackTwoPulses = numPulses - 1;
                         this.SongViewModel.SongList[i].JackTwo = 1;
                     }
-                    else if(temp == 33) {
+                    else if(numPulses == 33) {
                         this.SongViewModel.SongList[i].JackTwo = 2;
                     }
-                    else if(temp == 36) {
+                    else if(numPulses == 36) {
                         this.SongViewModel.SongList[i].JackTwo = 3;
                     }
                 }
                 if(FileHandler.numPulsesThreeGETFILE) {
-                    int temp = FileHandler.NumPulsesThrees[i];
+                    int numPulses = FileHandler.NumPulsesThrees[i];
 
                     this.SongViewModel.SongList[i].JackThree = 0;
                     this.SongViewModel.SongList[i].JackThreeStatic = 0;
                     this.SongViewModel.SongList[i].JackThreePulses = 5;
-                    if(temp == 0) {
+                    if(numPulses == 0) {
                         this.SongViewModel.SongList[i].JackThree = 0;
                         this.SongViewModel.SongList[i].JackThreeStatic = 0;
                     }
-                    else if(temp == 32) {
+                    else if(numPulses == 32) {
                         this.SongViewModel.SongList[i].JackThree = 0;
                         this.SongViewModel.SongList[i].JackThreeStatic = 1;
                     }
-                    else if(temp >= 1 && temp <= 31) {
-                        this.SongViewModel.SongList[i].JackThreePulses = temp - 1;
+                    else if(numPulses >= 1 && numPulses <= 31) {
+                        this.SongViewModel.SongList[i].JackThreePulses = numPulses - 1;
                         this.SongViewModel.SongList[i].JackThree = 1;
                     }
-                    else if(temp == 33) {
+                    else if(numPulses == 33) {
                         this.SongViewModel.SongList[i].JackThree = 2;
                     }
-                    else if(temp == 35) {
+                    else if(numPulses == 35) {
                         this.SongViewModel.SongList[i].JackThree = 3;
                     }
                 }
                 if(FileHandler.numPulsesFourGETFILE) {
-                    int temp = FileHandler.NumPulsesFours[i];
+                    int numPulses = FileHandler.NumPulsesFours[i];
 
                     this.SongViewModel.SongList[i].JackFour = 0;
                     this.SongViewModel.SongList[i].JackFourStatic = 0;
                     this.SongViewModel.SongList[i].JackFourPulses = 5;
-                    if(temp == 0) {
+                    if(numPulses == 0) {
                         this.SongViewModel.SongList[i].JackFour = 0;
                         this.SongViewModel.SongList[i].JackFourStatic = 0;
                     }
-                    else if(temp == 32) {
+                    else if(numPulses == 32) {
                         this.SongViewModel.SongList[i].JackFour = 0;
                         this.SongViewModel.SongList[i].JackFourStatic = 1;
                     }
-                    else if(temp >= 1 && temp <= 31) {
-                        this.SongViewModel.SongList[i].JackFourPulses = temp - 1;
+                    else if(numPulses >= 1 && numPulses <= 31) {
+                        this.SongViewModel.SongList[i].JackFourPulses = numPulses - 1;
                         this.SongViewModel.SongList[i].JackFour = 1;
                     }
-                    else if(temp == 36) {
+                    else if(numPulses == 36) {
                         this.SongViewModel.SongList[i].JackFour = 2;
                     }
                 }
